@@ -1,0 +1,23 @@
+using System.Runtime.InteropServices;
+
+namespace NiconamaCommentViewer
+{
+    /// <summary>
+    /// Keeps the browser choice in static fields, separate from any AppSetting instance.
+    /// </summary>
+    public static class BrowserSetting
+    {
+        private static bool IsDefaultBrowserUsed_;
+        private static string BrowserPath_;
+
+        /// <summary>
+        /// The U1 attribute marshals the flag as one byte when this is called from native code.
+        /// Managed callers are not affected.
+        /// </summary>
+        public static void SetBrowserSetting([MarshalAs(UnmanagedType.U1)]bool isDefault, string path)
+        {
+            IsDefaultBrowserUsed_ = isDefault;
+            BrowserPath_ = path;
+        }
+    }
+}
