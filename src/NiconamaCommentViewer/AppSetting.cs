@@ -230,6 +230,29 @@ namespace NiconamaCommentViewer
         }
 
         /// <summary>
+        /// 指定フォルダの AppSetting.xml を読む。ファイルが無ければ既定値
+        /// </summary>
+        public static AppSetting ReadFile(string dirPath)
+        {
+            AppSetting setting = new AppSetting();
+            string path = dirPath + setting.SettingFileName;
+            if (!System.IO.File.Exists(path))
+                return setting;
+            using (XmlReader reader = XmlReader.Create(path))
+                return (AppSetting)setting.xmlSerializer.Deserialize(reader);
+        }
+
+        /// <summary>
+        /// 指定フォルダに AppSetting.xml を書く
+        /// </summary>
+        public void WriteFile(string dirPath)
+        {
+            System.IO.Directory.CreateDirectory(dirPath);
+            using (XmlWriter writer = XmlWriter.Create(dirPath + SettingFileName, new XmlWriterSettings { Indent = true }))
+                xmlSerializer.Serialize(writer, this);
+        }
+
+        /// <summary>
         /// Reads forward until the closing tag named tagName. A coordinate whose element is not
         /// found stays 0. Other elements inside the tag are stepped over.
         /// </summary>

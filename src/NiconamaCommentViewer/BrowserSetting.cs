@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Runtime.InteropServices;
 
 namespace NiconamaCommentViewer
@@ -18,6 +19,17 @@ namespace NiconamaCommentViewer
         {
             IsDefaultBrowserUsed_ = isDefault;
             BrowserPath_ = path;
+        }
+
+        /// <summary>
+        /// 設定されたブラウザ(標準のブラウザを使う時はシステムの関連付け)でURLを開く
+        /// </summary>
+        public static void OpenBrowser(string url)
+        {
+            if (IsDefaultBrowserUsed_)
+                Process.Start(url);
+            else
+                Process.Start(BrowserPath_, url);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 using NicoLibrary;
 using NicoLibrary.NicoLiveAPI;
 
@@ -226,6 +228,42 @@ namespace NiconamaCommentViewer
             this.CurrentOrderColumn_ = -1;
         }
         #endregion
+        #region ファイル
+        /// <summary>
+        /// 設定フォルダに置換リストを書く
+        /// </summary>
+        public void WriteFile()
+        {
+            XElement root = new XElement("SubstitutionList");
+            foreach (SubstitutionClient sc in SubstitutionClientList_)
+                root.Add(new XElement("SubstitutionClient", new XAttribute("OldValue", sc.OldValue), new XAttribute("NewValue", sc.NewValue),
+                    new XAttribute("IsRegex", sc.IsRegex), new XAttribute("Status", sc.Status)));
+            Directory.CreateDirectory(AppSettingDir.SettingDirPath);
+            new XDocument(root).Save(AppSettingDir.SettingDirPath + SubstitutionListFileName_);
+        }
+
+        /// <summary>
+        /// 設定フォルダの置換リストを読む。ファイルが無ければ空
+        /// </summary>
+        public static CommentSubstitution ReadFile(SubstitutionMode mode)
+        {
+            CommentSubstitution cs = new CommentSubstitution(mode);
+            string path = AppSettingDir.SettingDirPath + cs.SubstitutionListFileName;
+            if (!File.Exists(path))
+                return cs;
+            foreach (XElement e in XDocument.Load(path).Root.Elements("SubstitutionClient"))
+            {
+                SubstitutionClient sc = new SubstitutionClient();
+                sc.OldValue = (string)e.Attribute("OldValue");
+                sc.NewValue = (string)e.Attribute("NewValue");
+                sc.IsRegex = (bool)e.Attribute("IsRegex");
+                sc.Status = (bool)e.Attribute("Status");
+                cs.SubstitutionClientList.Add(sc);
+            }
+            return cs;
+        }
+        #endregion
+
         #region publicプロパティ
 
         public string SubstitutionListFileName

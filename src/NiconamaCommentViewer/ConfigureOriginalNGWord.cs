@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 
 using NicoLibrary;
 using NicoLibrary.NicoLiveAPI;
@@ -189,6 +191,53 @@ namespace NiconamaCommentViewer
             }
         }
         #endregion
+
+        /// <summary>
+        /// 設定フォルダのNGリストを読む。ファイルが無ければ空のまま
+        /// </summary>
+        private void ReadFile(bool isAutoDelete)
+        {
+            IsAutoDelete_ = isAutoDelete;
+            string path = AppSettingDir.SettingDirPath + NGListFileName_;
+            if (!File.Exists(path))
+                return;
+            foreach (XElement e in XDocument.Load(path).Root.Elements("NGClient"))
+            {
+                NGClient client = new NGClient();
+                client.Type = (NGType)Enum.Parse(typeof(NGType), (string)e.Attribute("Type"));
+                client.Source = (string)e.Attribute("Source");
+                client.RegisterTime = (string)e.Attribute("RegisterTime");
+                client.IsRegex = (bool)e.Attribute("IsRegex");
+                NGClientList_.Add(client);
+                if (client.Type == NGType.User)
+                    NGUserNum_++;
+                else
+                    NGWordNum_++;
+            }
+        }
+
+        /// <summary>
+        /// isSave と isWrite がともに true の時だけファイルに書く。自動削除のリストは空ならファイルを消す
+        /// </summary>
+        public void Close(bool isSave, bool isWrite)
+        {
+            if (!isSave || !isWrite)
+                return;
+            string path = AppSettingDir.SettingDirPath + NGListFileName_;
+            if (IsAutoDelete_ && NGClientList_.Count == 0)
+            {
+                File.Delete(path);
+                return;
+            }
+            XElement root = new XElement("NGList");
+            foreach (NGClient client in NGClientList_)
+                root.Add(new XElement("NGClient", new XAttribute("Type", client.Type), new XAttribute("Source", client.Source),
+                    new XAttribute("RegisterTime", client.RegisterTime), new XAttribute("IsRegex", client.IsRegex)));
+            Directory.CreateDirectory(AppSettingDir.SettingDirPath);
+            new XDocument(root).Save(path);
+        }
+
+        private bool IsAutoDelete_;
 
         #region publicプロパティ
 

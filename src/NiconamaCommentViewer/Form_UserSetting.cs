@@ -5,6 +5,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using NicoLibrary;
+using NicoScraper = NicoLibrary.NicoScraper;
 
 namespace NiconamaCommentViewer {
 	#region UserSetting_StringComparerクラス

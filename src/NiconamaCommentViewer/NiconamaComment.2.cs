@@ -13,8 +13,18 @@ namespace NiconamaCommentViewer
     /// <summary>
     /// PublishStatus情報、PlayerStatus情報、主コメントサーバへの接続を扱うクラス
     /// </summary>
-    public class NiconamaComment : NicoLiveComment, IDisposable
+    public partial class NiconamaComment : NicoLiveComment, IDisposable
     {
+        private bool IsWriteCommunityNG_;
+        private NicoLiveHeartBeat HeartBeat_;
+        private CommnetUser CommnetUseres_;
+        private ConfigureOriginalNGWord CommunityNGData_;
+        private NicoLiveOfficialNG OfficialNGWord_;
+        private int WatchingMembersMaxNum_;
+        private int ReadingOutStartIndex_;
+        private int SentCommentRepeatCount_;
+        private int LatestCommentCount_;
+
         /// <summary>
         /// NicoLiveCommentのコンストラクタの機能に加え、HeartBeartもコンストラクトする機能を持つコンストラクタ
         /// </summary>
@@ -318,11 +328,11 @@ namespace NiconamaCommentViewer
                 return true;
             }
             /*コミュニティをクローズしていると、LiveInfoの情報は不正確っぽい*/
-            else if (LiveInfo_.CommunityInfo.Status == CommunityStatus.Close)
+            else if (NECom.CommunityInfo.Status == CommunityStatus.Close)
             {
                 LiveInfo_.CommunityInfo.StatusMsg = "クローズコミュニティです。";
             }
-            else if (LiveInfo_.CommunityInfo.Status == CommunityStatus.NotFound)
+            else if (NECom.CommunityInfo.Status == CommunityStatus.NotFound)
             {
                 LiveInfo_.CommunityInfo.StatusMsg = "コミュニティが見つかりませんでした。";
             }

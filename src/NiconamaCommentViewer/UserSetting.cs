@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
+using System.IO;
+using System.Xml.Linq;
 using System.Windows.Forms;
 using NicoLibrary;
+using NicoScraper = NicoLibrary.NicoScraper;
 using Plugin;
 
 namespace NiconamaCommentViewer
@@ -253,6 +256,45 @@ namespace NiconamaCommentViewer
             }
 
             AddUserSetting(ref userData);
+        }
+
+        /// <summary>
+        /// 設定フォルダにユーザー設定を書く。色はARGBの整数、色なしは空
+        /// </summary>
+        public void WriteUserSettingFile()
+        {
+            XElement root = new XElement("UserSetting");
+            foreach (UserData ud in UserDataList_)
+                root.Add(new XElement("UserData", new XAttribute("UserId", ud.UserId), new XAttribute("NickName", ud.NickName),
+                    new XAttribute("BGColor", ud.BGColor.IsEmpty ? string.Empty : ud.BGColor.ToArgb().ToString()),
+                    new XAttribute("CommunityNum", ud.CommunityNum), new XAttribute("RegisterTime", ud.RegisterTime),
+                    new XAttribute("IsReadOut", ud.IsReadOut)));
+            Directory.CreateDirectory(AppSettingDir.SettingDirPath);
+            new XDocument(root).Save(AppSettingDir.SettingDirPath + UserSettingFileName_);
+        }
+
+        /// <summary>
+        /// 設定フォルダのユーザー設定を読む。ファイルが無ければ空
+        /// </summary>
+        public static UserSetting ReadUserSettingFile()
+        {
+            UserSetting us = new UserSetting();
+            string path = AppSettingDir.SettingDirPath + us.UserSettingFileName;
+            if (!File.Exists(path))
+                return us;
+            foreach (XElement e in XDocument.Load(path).Root.Elements("UserData"))
+            {
+                UserData ud = new UserData();
+                ud.UserId = (string)e.Attribute("UserId");
+                ud.NickName = (string)e.Attribute("NickName");
+                string color = (string)e.Attribute("BGColor");
+                ud.BGColor = color == string.Empty ? Color.Empty : Color.FromArgb(int.Parse(color));
+                ud.CommunityNum = (string)e.Attribute("CommunityNum");
+                ud.RegisterTime = (string)e.Attribute("RegisterTime");
+                ud.IsReadOut = (bool)e.Attribute("IsReadOut");
+                us.UserDataList.Add(ud);
+            }
+            return us;
         }
 
         /// <summary>

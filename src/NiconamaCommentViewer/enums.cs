@@ -3,7 +3,6 @@ using NicoLibrary.NicoLiveData;
 using NicoLibrary.NicoLiveComment;
 using NicoLibrary.NicoLiveAPI;
 using NicoLibrary.NicoScraper;
-using NicoLibrary.WhoseDll;
 
 namespace NiconamaCommentViewer  //NCV名前空間
 {
