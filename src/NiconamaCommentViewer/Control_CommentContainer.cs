@@ -10,7 +10,6 @@ using System.Threading;
 using NiconamaCommentViewer;
 using NicoLibrary.NicoLiveComment;
 using NicoLibrary.NicoLiveData;
-using NicoLibrary.NicoLiveScraper;
 
 namespace NiconamaCommentViewer
 {
@@ -20,6 +19,8 @@ namespace NiconamaCommentViewer
 		private AppSetting appSetting;
 		private CommentSubstitution writingCommentSubstitution;
 		private Control_CommentDGV commentDGV;
+		private NiconamaComment liveComment;
+		private List<NiconamaComment> lc_AllRoomsList;
 		
 		public bool IsDrawSpliter;
 		

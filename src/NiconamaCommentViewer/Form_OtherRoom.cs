@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using NicoLibrary;
 using NicoLibrary.NicoLiveData;
-using NicoLibrary.NicoSessionUtility;
 using NicoLibrary.NicoLiveComment;
 using System.Text.RegularExpressions;
 
@@ -27,6 +26,10 @@ namespace NiconamaCommentViewer
         CommentSubstitution displayCommentSubstitution;
 
         Control_CommentDGV commentDGV;
+
+        NiconamaComment liveComment;
+
+        NiconamaComment liveCommentComp;
 
         public RoomLabels roomLabel;
 
@@ -578,6 +581,20 @@ namespace NiconamaCommentViewer
         }
 
         private delegate void InsertCommentDGVDelegate(List<LiveCommentData> commentDataList);
+        private void InsertCommentDGV(List<LiveCommentData> commentDataList)
+        {
+            throw new NotImplementedException("issue 7");
+        }
+
+        private void tsButton_Wayback_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue 7");
+        }
+
+        private void tsButton_SaveCommentLog_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue 8");
+        }
 
         /// <summary>
         /// コメントログを自動保存します。

@@ -31,6 +31,8 @@ namespace NiconamaCommentViewer {
         /// </summary>
         private List<LiveCommentData> commentDataList;
 
+        private NiconamaComment liveComment;
+
         /// <summary>
         /// 追跡しているユーザーID
         /// </summary>
@@ -156,6 +158,9 @@ namespace NiconamaCommentViewer {
             ChangeCommentWrapMode();
 
             ChangeFont();
+        }
+
+        public void ChangeFont() {
         }
 
         public Form_UserPursuit() {
