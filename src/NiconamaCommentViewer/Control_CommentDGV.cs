@@ -79,11 +79,11 @@ namespace NiconamaCommentViewer
         }
 
         public void SetNiconamaComment(ref NiconamaComment liveCommentBuff) { throw new NotImplementedException("Control_CommentDGV"); }
-        public void Close() { throw new NotImplementedException("Control_CommentDGV"); }
-        public void SetTopMost(bool topMost) { throw new NotImplementedException("Control_CommentDGV"); }
+        public void Close() { }
+        public void SetTopMost(bool topMost) { }
         public void ChangeCommentVisibility(CommentVisibility visibility) { throw new NotImplementedException("Control_CommentDGV"); }
         public void ApplyNGShare(NGShareLevels level) { throw new NotImplementedException("Control_CommentDGV"); }
-        public void InitialiseUserPursuitFormList() { throw new NotImplementedException("Control_CommentDGV"); }
+        public void InitialiseUserPursuitFormList() { }
         public void ApplyUserSetting(ref UserSetting.UserData userData, int usIndex) { throw new NotImplementedException("Control_CommentDGV"); }
         public void ApplyUserSettingToPursuitUserForm(ref UserSetting.UserData userData, int usIndex) { throw new NotImplementedException("Control_CommentDGV"); }
         public void ShowCommentEvent_CommentDataAdditionalProcessing(ref LiveCommentData commentData) { throw new NotImplementedException("Control_CommentDGV"); }

@@ -147,6 +147,12 @@ namespace NicoLibrary.NicoLiveComment
             throw new NotImplementedException("issue 8");
         }
 
+        /// <summary>WriteLogFile で書いたコメントログを読み、プレイヤーステータス、放送情報、コメントリストを埋める。ログでなければ false</summary>
+        public bool ReadLogFile(ref string path)
+        {
+            throw new NotImplementedException("issue 8");
+        }
+
         public string LiveNum { get { return LiveNum_; } }
         public RoomLabels RoomLabel { get; set; }
         public bool IsPresenter { get; set; }
