@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
+using System.Xml.Linq;
 
 namespace NicoLibrary
 {
@@ -104,13 +105,126 @@ namespace NicoLibrary
         /// <summary>メールアドレスとパスワードでログインし、ニコニコのクッキーを返す。失敗したら空</summary>
         public static List<Cookie> Login(string email, string password)
         {
-            throw new NotImplementedException("issue 14");
+            List<Cookie> cookies = new List<Cookie>();
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(NicoHttp.Url("login", "https://secure.nicovideo.jp/secure/login?site=niconico"));
+            req.Method = "POST";
+            req.AllowAutoRedirect = false;
+            req.ContentType = "application/x-www-form-urlencoded";
+            req.CookieContainer = new CookieContainer();
+            byte[] body = System.Text.Encoding.UTF8.GetBytes("mail_tel=" + Uri.EscapeDataString(email ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? string.Empty));
+            try
+            {
+                using (Stream s = req.GetRequestStream())
+                    s.Write(body, 0, body.Length);
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                {
+                    // user_session が無ければログイン失敗
+                    if (res.Cookies["user_session"] == null)
+                        return cookies;
+                    foreach (Cookie c in res.Cookies)
+                        cookies.Add(new Cookie(c.Name, c.Value, "/", ".nicovideo.jp"));
+                }
+            }
+            catch (WebException)
+            {
+                // 403 などはログイン失敗
+            }
+            return cookies;
         }
 
         /// <summary>cookies.txt (Netscape形式) からニコニコのクッキーを読む</summary>
         public static List<Cookie> ReadCookieFile(string path)
         {
-            throw new NotImplementedException("issue 14");
+            List<Cookie> cookies = new List<Cookie>();
+            foreach (string line in File.ReadAllLines(path))
+            {
+                // ドメイン, フラグ, パス, secure, 期限, 名前, 値 のタブ区切り。# で始まる行は注釈
+                string[] f = line.Split('\t');
+                if (line.StartsWith("#") || f.Length < 7 || !f[0].EndsWith("nicovideo.jp"))
+                    continue;
+                cookies.Add(new Cookie(f[5], f[6], "/", ".nicovideo.jp"));
+            }
+            return cookies;
+        }
+    }
+
+    /// <summary>NICOLIVE_SERVER に応じた接続先と、ニコニコのクッキーを付けたHTTP取得</summary>
+    internal static class NicoHttp
+    {
+        /// <summary>NICOLIVE_SERVER があればその下の path、無ければ本物のURL</summary>
+        internal static string Url(string path, string realUrl)
+        {
+            string server = Environment.GetEnvironmentVariable("NICOLIVE_SERVER");
+            if (string.IsNullOrEmpty(server))
+                return realUrl;
+            return server.TrimEnd('/') + "/" + path;
+        }
+
+        /// <summary>メッセージサーバのホスト。NICOLIVE_SERVER があればそのホスト</summary>
+        internal static string MessageServerHost(string addr)
+        {
+            string server = Environment.GetEnvironmentVariable("NICOLIVE_SERVER");
+            if (string.IsNullOrEmpty(server))
+                return addr;
+            return new Uri(server).Host;
+        }
+
+        /// <summary>ニコニコのクッキーを付けて GET する。4xx/5xx は WebException</summary>
+        internal static byte[] GetBytes(CookieContainer cc, string url)
+        {
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
+            if (cc != null)
+                req.Headers[HttpRequestHeader.Cookie] = cc.GetCookieHeader(new Uri("http://live.nicovideo.jp/"));
+            using (WebResponse res = req.GetResponse())
+            using (Stream s = res.GetResponseStream())
+            using (MemoryStream ms = new MemoryStream())
+            {
+                s.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
+        internal static string GetString(CookieContainer cc, string url)
+        {
+            return System.Text.Encoding.UTF8.GetString(GetBytes(cc, url));
+        }
+
+        /// <summary>XMLを返すAPIを GET して、ルート要素を返す</summary>
+        internal static XElement GetXml(CookieContainer cc, string url)
+        {
+            return XDocument.Load(new MemoryStream(GetBytes(cc, url))).Root;
+        }
+
+        /// <summary>"postkey=…" のような1行の答えの値</summary>
+        internal static string GetValue(CookieContainer cc, string url)
+        {
+            string text = GetString(cc, url);
+            return text.Substring(text.IndexOf('=') + 1).Trim();
+        }
+
+        /// <summary>HTTPの状態コード。応答の無い失敗は 0</summary>
+        internal static int StatusCode(WebException ex)
+        {
+            HttpWebResponse res = ex.Response as HttpWebResponse;
+            return res == null ? 0 : (int)res.StatusCode;
+        }
+
+        /// <summary>lv123, 123, 放送URL を lv123 にする</summary>
+        internal static string NormalizeLiveNum(string livenum)
+        {
+            Match m = Regex.Match(livenum ?? string.Empty, @"(lv|co|ch)\d+");
+            if (m.Success)
+                return m.Value;
+            if (Regex.IsMatch(livenum ?? string.Empty, @"^\d+$"))
+                return "lv" + livenum;
+            return livenum;
+        }
+
+        /// <summary>HTMLの id の要素の中身 (タグを除き文字参照を戻す)。無ければ null</summary>
+        internal static string ElementText(string html, string id)
+        {
+            Match m = Regex.Match(html, "id=\"" + id + "\"[^>]*>(.*?)</", RegexOptions.Singleline);
+            return m.Success ? HtmlConverter.ToNormalCharFromHtmlTag(m.Groups[1].Value).Trim() : null;
         }
     }
 }

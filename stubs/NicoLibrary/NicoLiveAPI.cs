@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Xml.Linq;
 
 namespace NicoLibrary.NicoLiveAPI
 {
@@ -20,7 +21,31 @@ namespace NicoLibrary.NicoLiveAPI
 
         public bool GetHeartBeat()
         {
-            throw new NotImplementedException("issue 4");
+            XElement hb;
+            StatusMsg = string.Empty;
+            string path = "api/heartbeat?v=" + NicoHttp.NormalizeLiveNum(LiveNum);
+            try
+            {
+                hb = NicoHttp.GetXml(cc_, NicoHttp.Url(path, "http://live.nicovideo.jp/" + path));
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+            if ((string)hb.Attribute("status") != "ok")
+            {
+                string code = (string)hb.Element("error")?.Element("code");
+                if (code == "closed")
+                    StatusMsg = "放送は終了しました。";
+                else if (code == "notlogin")
+                    StatusMsg = "ログインしていません。";
+                else if (code == "notfound")
+                    StatusMsg = "放送が見つかりませんでした。";
+                return false;
+            }
+            WatchCount = (string)hb.Element("watchCount");
+            CommentCount = (string)hb.Element("commentCount");
+            return true;
         }
 
         public string LiveNum { get; set; }
@@ -44,7 +69,23 @@ namespace NicoLibrary.NicoLiveAPI
 
         public bool GetOfficialNGWord()
         {
-            throw new NotImplementedException("issue 4");
+            XElement res;
+            string path = "api/configurengword?mode=get&video=" + NicoHttp.NormalizeLiveNum(liveNum_);
+            try
+            {
+                res = NicoHttp.GetXml(cc_, NicoHttp.Url(path, "http://live.nicovideo.jp/" + path));
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+            if ((string)res.Attribute("status") != "ok")
+                return false;
+            NGWordList.Clear();
+            foreach (XElement ng in res.Elements("ngclient"))
+                if ((string)ng.Element("type") == "word")
+                    NGWordList.Add((string)ng.Element("source"));
+            return true;
         }
 
         /// <summary>公式NGワードを含むか</summary>

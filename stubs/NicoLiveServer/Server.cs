@@ -187,6 +187,10 @@ namespace NicoLiveServer
                     Broadcast ended = FindBroadcast(rest);
                     if (ended == null) { Console.Error.WriteLine("input: no broadcast " + rest); return; }
                     ended.Closed = true;
+                    // Its message-server connections end too, as the viewer takes a lost connection
+                    // plus a failing heartbeat for the end of a broadcast.
+                    foreach (var r in ended.Rooms)
+                        foreach (var c in r.Clients.ToList()) c.Tcp.Close();
                     Console.WriteLine("lv{0} ended", ended.Number);
                     return;
                 }
