@@ -139,7 +139,7 @@ namespace NiconamaCommentViewer
             this.Column_UserId.HeaderText = "ユーザーID";
             this.Column_UserId.Name = "Column_UserId";
             this.Column_UserId.SortMode = DataGridViewColumnSortMode.Programmatic;
-            this.Column_UserId.Width = 110;
+            this.Column_UserId.Width = 90;
             // 
             // Column_CommunityNum
             // 
@@ -153,7 +153,7 @@ namespace NiconamaCommentViewer
             this.Column_RegisterTime.HeaderText = "登録日時";
             this.Column_RegisterTime.Name = "Column_RegisterTime";
             this.Column_RegisterTime.SortMode = DataGridViewColumnSortMode.Programmatic;
-            this.Column_RegisterTime.Width = 120;
+            this.Column_RegisterTime.Width = 140;
             // 
             // button_Close
             // 
