@@ -297,7 +297,6 @@ namespace NiconamaCommentViewer
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.button_Cancel;
             this.ClientSize = new Size(380, 260);
-            this.ControlBox = false;
             this.Controls.Add(this.label_CurrentUser);
             this.Controls.Add(this.groupBox_CookieSource);
             this.Controls.Add(this.button_OK);
