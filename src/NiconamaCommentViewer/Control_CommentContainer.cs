@@ -519,7 +519,9 @@ namespace NiconamaCommentViewer
 					splitContainer1.Panel2MinSize = 48;
 					splitContainer1.SplitterDistance = splitContainer1.Size.Height - 52;
 				}
-				cmb_SendCommentLocation.DataSource = CommentCommand.ComboBox_SendCommentLocation_Premium;
+				// 運営コメントのときは cb_Broadcast_CheckedChanged が入れた運営用の位置リストのまま
+				if (!cb_Broadcast.Checked)
+					cmb_SendCommentLocation.DataSource = CommentCommand.ComboBox_SendCommentLocation_Premium;
 				cmb_SendCommentSize.DataSource = CommentCommand.ComboBox_SendCommentSize_Premium;
 				cmb_SendCommentColor.DataSource = CommentCommand.ComboBox_SendCommentColor_Premium;
 			}

@@ -394,7 +394,7 @@ namespace NiconamaCommentViewer
         {
             // List index i is also used as the grid row index. This and the other NG methods rely
             // on the grid holding exactly one row per list entry, in the same order.
-            for (int i = 0; i < liveComment.LiveCommentDataList.Count; i++)
+            for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
                 if (liveComment.LiveCommentDataList[i].Comment.Contains(word))
                 {
@@ -410,7 +410,7 @@ namespace NiconamaCommentViewer
         /// <param name="word"></param>
         public void ChangeRegexNgComment(ref string word, bool isRegex)
         {
-            for (int i = 0; i < liveComment.LiveCommentDataList.Count; i++)
+            for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
                 if ((isRegex && Regex.IsMatch(((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment, word)) ||
                     (!isRegex && ((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment.Contains(word)))
@@ -420,13 +420,13 @@ namespace NiconamaCommentViewer
                 }
                 else
                 {
-                    // In plain-text mode, comments that do not contain the word literally but
-                    // match it as a pattern are shown again. This undoes hiding applied while the
-                    // word was a regex.
-                    if (!isRegex && Regex.IsMatch(((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment, word))
+                    // In plain-text mode, a comment hidden by a word that it does not contain
+                    // literally has its display decided again against every NG entry. This undoes
+                    // hiding applied while the word was a regex.
+                    if (!isRegex && liveComment.LiveCommentDataList[i].IsNGComment)
                     {
-                        commentDGV.DGV.Rows[i].Visible = true;
                         liveComment.LiveCommentDataList[i].IsNGComment = false;
+                        commentDGV.AddDGV_DisplayEditingProcessing(i, ref commonNGData);
                     }
                 }
             }
@@ -438,7 +438,7 @@ namespace NiconamaCommentViewer
         /// <param name="word"></param>
         public void DeleteNgComment(ref string word, bool isRegex)
         {
-            for (int i = 0; i < liveComment.LiveCommentDataList.Count; i++)
+            for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
                 // Only comments hidden by a word and not by a user are restored, so a comment
                 // hidden by user stays hidden.
@@ -462,7 +462,7 @@ namespace NiconamaCommentViewer
         /// <param name="userId"></param>
         public void AddNgUser(ref string userId)
         {
-            for (int i = 0; i < liveComment.LiveCommentDataList.Count; i++)
+            for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
                 if (liveComment.LiveCommentDataList[i].UserId.Equals(userId))
                 {
@@ -478,7 +478,7 @@ namespace NiconamaCommentViewer
         /// <param name="userId"></param>
         public void DeleteNgUser(ref string userId)
         {
-            for (int i = 0; i < liveComment.LiveCommentDataList.Count; i++)
+            for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
                 // A user's comments are shown again only if no NG word also hides them.
                 if (liveComment.LiveCommentDataList[i].IsNGUser && !liveComment.LiveCommentDataList[i].IsNGComment &&
@@ -583,17 +583,57 @@ namespace NiconamaCommentViewer
         private delegate void InsertCommentDGVDelegate(List<LiveCommentData> commentDataList);
         private void InsertCommentDGV(List<LiveCommentData> commentDataList)
         {
-            throw new NotImplementedException("issue 7");
+            string userId = null;
+
+            // 取得した過去コメントは番号順。新しいものから先頭に挿入して、行も番号順にする
+            for (int i = commentDataList.Count - 1; i >= 0; i--)
+            {
+                string bufDisplaySub = string.Empty;
+
+                LiveCommentData commentData = commentDataList[i];
+                commentDGV.ShowCommentEvent_CommentDataAdditionalProcessing(ref commentData);
+                commentDGV.AddDGV_CommentDataEditingProcessing(ref commentData, ref userId,
+                    ref bufDisplaySub, ref displayCommentSubstitution);
+
+                commentData = commentDataList[i];
+                commentDGV.InsertDGV_CommentData(0, ref commentData, ref userId);
+
+                commentDGV.AddDGV_DisplayEditingProcessing(0, ref commonNGData);
+            }
+
+            // 1番まで取得したか、何も取れなかったときはもう取得できない
+            this.tsButton_Wayback.Enabled = commentDataList.Count > 0 && int.Parse(liveComment.LiveCommentDataList[0].No) > 1;
         }
 
+        /// <summary>
+        /// 未取得コメントを1000件分取得する
+        /// </summary>
         private void tsButton_Wayback_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("issue 7");
+            // 取得中は押せなくする。取得できたら InsertCommentDGV で決め直す
+            this.tsButton_Wayback.Enabled = false;
+            if (!liveComment.GetWaybackComment(new NicoMessageServerConnecter.ShowCommentEventHandler(waybackComment_ShowCommentEvent)))
+            {
+                this.tsButton_Wayback.Enabled = true;
+                OnMessageShowing(new Control_CommentDGV.MessageShowingEventArgs(liveComment.StatusMsg));
+            }
         }
 
+        /// <summary>
+        /// コメントログを名前をつけて保存する
+        /// </summary>
         private void tsButton_SaveCommentLog_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("issue 8");
+            saveFileDialog_CommentLog.Filter = "コメントログ (*.xml)|*.xml";
+            saveFileDialog_CommentLog.InitialDirectory = AppSettingDir.CommentLogDirPath;
+            saveFileDialog_CommentLog.FileName = "ncvLog_" + liveComment.PlayerStatus.Stream.Id + "-"
+                + liveComment.PlayerStatus.User.RoomLabel + ".xml";
+
+            if (saveFileDialog_CommentLog.ShowDialog(this) == DialogResult.OK)
+            {
+                string path = saveFileDialog_CommentLog.FileName;
+                liveComment.WriteLogFile(ref path, false);
+            }
         }
 
         /// <summary>

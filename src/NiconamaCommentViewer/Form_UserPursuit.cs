@@ -160,7 +160,12 @@ namespace NiconamaCommentViewer {
             ChangeFont();
         }
 
+        /// <summary>
+        /// コメントのフォントを設定に合わせる (空なら変えない)
+        /// </summary>
         public void ChangeFont() {
+            if (appSetting.DGV.CommentFont != string.Empty)
+                dataGridView1.DefaultCellStyle.Font = new FontConverter().ConvertFromString(appSetting.DGV.CommentFont) as Font;
         }
 
         public Form_UserPursuit() {
@@ -626,6 +631,7 @@ namespace NiconamaCommentViewer {
         /// </summary>
         /// <param name="method">表示方法</param>
         public void ChangeTimeDisplayMethod(TimeDisplayMethods method) {
+            timeDisplayMethod = method;
             for (int index = 0; index < dataGridView1.Rows.Count; index++) {
                 // This uses the same rule as AddDGV and relies on row n matching
                 // commentDataList[n].
