@@ -171,7 +171,7 @@ namespace NiconamaCommentViewer
             usRandomBgButtonImage = usRandomBgButtonImageBuff;
             usDefaultBgButtonImage = usDefaultBgButtonImageBuff;
 
-            DGV = new DataGridView();
+            DGV = new CommentDataGridView();
             DGV.Dock = DockStyle.Fill;
             DGV.AllowUserToAddRows = false;
             DGV.AllowUserToDeleteRows = false;
@@ -187,6 +187,8 @@ namespace NiconamaCommentViewer
             DGV.RowTemplate.Height = 21;
             DGV.DefaultCellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
             DGV.DefaultCellStyle.SelectionBackColor = Color.FromArgb(204, 232, 255);
+            DGV.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+            DGV.DefaultCellStyle.WrapMode = DataGridViewTriState.False;
 
             int[] widths = { appSetting.DGV.NumberColumnWidth, appSetting.DGV.UserIdColumnWidth, appSetting.DGV.TimeColumnWidth,
                              appSetting.DGV.CommentColumnWidth, appSetting.DGV.InfoColumnWidth };
@@ -226,7 +228,7 @@ namespace NiconamaCommentViewer
             CreateMenus();
 
             // 設定から列を作り終えてから変更を拾う
-            DGV.CellMouseDown += new DataGridViewCellMouseEventHandler(DGV_CellMouseDown);
+            DGV.MouseDown += new MouseEventHandler(DGV_MouseDown);
             DGV.CellFormatting += new DataGridViewCellFormattingEventHandler(DGV_CellFormatting);
             DGV.CellPainting += new DataGridViewCellPaintingEventHandler(DGV_CellPainting);
             DGV.Scroll += new ScrollEventHandler(DGV_Scroll);
@@ -309,15 +311,8 @@ namespace NiconamaCommentViewer
                 foreach (CommnetUser.CommnetUserData user in liveComment.CommnetUseres.CommnetUserDataList)
                     DGV.Rows[user.IndexOfFirstComment].Cells[3].Style.Font = firstCommentFont;
             }
-            if (appSetting.DGV.CommentWrap)
-            {
-                for (int i = 0; i < DGV.Rows.Count; i++)
-                    DGV.Rows[i].Height = DGV.RowTemplate.Height;
-            }
-            else
-            {
-                DGV.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders);
-            }
+            for (int i = 0; i < DGV.Rows.Count; i++)
+                ResizeRow(i);
 
             foreach (Form_UserPursuit form in form_UserPursuitList)
             {
@@ -609,8 +604,24 @@ namespace NiconamaCommentViewer
                 }
             }
 
+            ResizeRow(rowIndex);
+        }
+
+        /// <summary>
+        /// 行の高さをコメントに合わせる。折り返さない設定なら1行の高さ
+        /// (AutoResizeRow は Mono では折り返しを測らないので、コメントを測る)
+        /// </summary>
+        private void ResizeRow(int rowIndex)
+        {
+            DataGridViewRow row = DGV.Rows[rowIndex];
+            int height = DGV.RowTemplate.Height;
             if (!appSetting.DGV.CommentWrap)
-                DGV.AutoResizeRow(rowIndex, DataGridViewAutoSizeRowMode.AllCellsExceptHeader);
+            {
+                Font font = row.Cells[3].Style.Font != null ? row.Cells[3].Style.Font : DGV.DefaultCellStyle.Font;
+                Size size = TextRenderer.MeasureText((string)row.Cells[3].Value, font, new Size(DGV.Columns[3].Width - 4, 0), TextFormatFlags.WordBreak);
+                height = Math.Max(height, size.Height + 6);
+            }
+            row.Height = height;
         }
 
         /// <summary>
@@ -635,19 +646,59 @@ namespace NiconamaCommentViewer
         public void AutoDgvScroll()
         {
             int lastIndex = DGV.Rows.GetLastRow(DataGridViewElementStates.Visible);
-            if (isAutoScroll && lastIndex >= 0)
-                DGV.FirstDisplayedScrollingRowIndex = lastIndex;
+            if (!isAutoScroll || lastIndex < 0)
+                return;
+            // 左端に表示されている列 (余白の列はいつも表示)
+            DataGridViewColumn column = null;
+            foreach (DataGridViewColumn visibleColumn in DGV.Columns)
+            {
+                if (visibleColumn.Visible && (column == null || visibleColumn.DisplayIndex < column.DisplayIndex))
+                    column = visibleColumn;
+            }
+            // 現在のセルにすると見える位置までスクロールする (Mono では FirstDisplayedScrollingRowIndex ではスクロールしない)
+            DGV.CurrentCell = DGV.Rows[lastIndex].Cells[column.Index];
+            DGV.ClearSelection();
+            ((CommentDataGridView)DGV).MeasureBottom();
         }
 
         /// <summary>
-        /// スクロールされたとき、最下行が見えているかを覚える
+        /// スクロールされたとき、スクロールが済んでから最下部にいるかを覚える
+        /// (Mono は縦横を区別せず、表示前の配置でも横スクロールを起こす)
         /// </summary>
         private void DGV_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation != ScrollOrientation.VerticalScroll)
-                return;
-            int lastIndex = DGV.Rows.GetLastRow(DataGridViewElementStates.Visible);
-            isAutoScroll = lastIndex < 0 || DGV.Rows[lastIndex].Displayed;
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(CheckAutoScroll));
+        }
+
+        private void CheckAutoScroll()
+        {
+            isAutoScroll = ((CommentDataGridView)DGV).IsScrolledToBottom;
+        }
+
+        /// <summary>
+        /// 縦スクロールバーの位置を見られるデータグリッドビュー
+        /// </summary>
+        private class CommentDataGridView : DataGridView
+        {
+            /// <summary>
+            /// 一番下までスクロールしたときの Maximum と Value の差。.NET と Mono で違うので、最下行へのスクロールの後に測る
+            /// </summary>
+            private int bottomGap;
+
+            public void MeasureBottom()
+            {
+                if (VerticalScrollBar.Visible)
+                    bottomGap = VerticalScrollBar.Maximum - VerticalScrollBar.Value;
+            }
+
+            /// <summary>
+            /// 一番下までスクロールしているか (スクロールバーがなければ true)
+            /// </summary>
+            public bool IsScrolledToBottom
+            {
+                get { return !VerticalScrollBar.Visible || VerticalScrollBar.Maximum - VerticalScrollBar.Value <= bottomGap; }
+            }
         }
         #endregion
 
@@ -803,20 +854,21 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// 行を右クリックしたら行のメニュー、列見出しなら列の表示メニューを出す
         /// </summary>
-        private void DGV_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void DGV_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right)
                 return;
-            if (e.RowIndex >= 0)
+            DataGridView.HitTestInfo hitTest = DGV.HitTest(e.X, e.Y);
+            if (hitTest.Type == DataGridViewHitTestType.Cell)
             {
-                menuRowIndex = e.RowIndex;
+                menuRowIndex = hitTest.RowIndex;
                 DGV.ClearSelection();
-                DGV.Rows[e.RowIndex].Selected = true;
+                DGV.Rows[hitTest.RowIndex].Selected = true;
                 int num;
                 tsmi_GetUserName.Enabled = int.TryParse(GetMenuComment().UserId, out num);
                 cms_CommentRow.Show(Cursor.Position);
             }
-            else
+            else if (hitTest.Type == DataGridViewHitTestType.ColumnHeader)
             {
                 foreach (ToolStripMenuItem item in cms_ColumnHeader.Items)
                     item.Checked = DGV.Columns[(int)item.Tag].Visible;
@@ -988,8 +1040,8 @@ namespace NiconamaCommentViewer
                 case 2: appSetting.DGV.TimeColumnWidth = e.Column.Width; break;
                 case 3:
                     appSetting.DGV.CommentColumnWidth = e.Column.Width;
-                    if (!appSetting.DGV.CommentWrap)
-                        DGV.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders);
+                    for (int i = 0; i < DGV.Rows.Count; i++)
+                        ResizeRow(i);
                     break;
                 case 4: appSetting.DGV.InfoColumnWidth = e.Column.Width; break;
             }
@@ -1050,7 +1102,8 @@ namespace NiconamaCommentViewer
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex > 4)
                 return;
             LiveCommentData commentData = (LiveCommentData)DGV.Rows[e.RowIndex].Tag;
-            e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+            using (SolidBrush backBrush = new SolidBrush(DGV.Rows[e.RowIndex].Selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+                e.Graphics.FillRectangle(backBrush, e.CellBounds);
 
             // BSPコメントは3語目の色の枠と背景
             if (e.ColumnIndex == 3 && commentData.IsBSP)
