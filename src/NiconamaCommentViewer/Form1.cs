@@ -1,13 +1,4 @@
-using MISAZO.Controls;
-using MISAZO.Controls.UI;
-using MISAZO.NicoLiveViewer.Property;
-using MISAZO.NicoLiveViewer.Tools;
-using MISAZO.NicoLiveViewer.User;
 using MISAZO.Utility;
-using NicoLibrary.Api.LiveInfo;
-using NicoLibrary.Api.PollingStream;
-using NicoLibrary.Api.WatchInfo;
-using NicoLibrary.Api.WatchInfo.Data;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -191,6 +182,9 @@ namespace NiconamaCommentViewer
         private NamaAlertClient namaAlertClient;		// ナマアラートクライアント
 
         private Control_CommentContainer commentContainer;	// コメントUI
+
+        private NiconamaComment liveComment;		// 視聴中(または開いたログ)の放送
+        private List<NiconamaComment> lc_AllRoomsList;	// 全部屋同時表示の時の各部屋の接続
 
         // プラグイン
         public IPlugin[] plugins;

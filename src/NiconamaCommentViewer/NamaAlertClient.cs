@@ -57,6 +57,30 @@ namespace NiconamaCommentViewer
 
 
         /// <summary>
+        /// コミュニティをお気に入りに追加する。接続から切断までを行い、失敗したら StatusMsg に理由を入れて false
+        /// </summary>
+        /// <param name="communityNum">コミュニティ番号 (co12345)</param>
+        public bool AddFavoriteCommunity(string communityNum)
+        {
+            try
+            {
+                // CreateChannel is inside: Mono's WCF refuses the pipe there already.
+                CreateChannel();
+                this.Client_.AddFavoriteCommunity(communityNum);
+                CloseChannel();
+            }
+            catch (System.Exception ex) when (ex is CommunicationException || ex is System.TimeoutException || ex is System.NotSupportedException)
+            {
+                if (this.Factory_ != null)
+                    this.Factory_.Abort();
+                this.StatusMsg_ = ex.Message;
+                return false;
+            }
+            return true;
+        }
+
+
+        /// <summary>
         /// エラーメッセージが格納される
         /// </summary>
         string StatusMsg_;
