@@ -1819,7 +1819,9 @@ namespace NiconamaCommentViewer
         /// <param name="e">イベント情報</param>
         private void dgv_NGComment_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 2)  //チェックボックス以外
+            // Only the user's edit of the current check box: Mono also raises this event for each
+            // cell that Rows.Add fills, before the later cells have their values.
+            if (e.ColumnIndex < 2 || dgv_NGComment.CurrentCellAddress != new Point(e.ColumnIndex, e.RowIndex))
                 return;
             DataGridViewRow row = dgv_NGComment.Rows[e.RowIndex];
             string word = row.Cells[0].Value.ToString();
@@ -1827,8 +1829,6 @@ namespace NiconamaCommentViewer
             bool isRegex = (bool)row.Cells[3].Value;
             ConfigureOriginalNGWord communityNGData = liveComment == null ? null : liveComment.CommunityNGData;
 
-            // Both branches leave the lists unchanged when the value is what they already hold,
-            // so rows added by ShowNGList do nothing here.
             if (e.ColumnIndex == 2)  //コミュ依存
             {
                 if (communityNGData == null)  //コミュニティに接続していない場合
