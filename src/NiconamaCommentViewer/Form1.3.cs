@@ -1312,9 +1312,9 @@ namespace NiconamaCommentViewer
 
             // Comments that arrived while connecting are taken up here: every event carries the
             // whole list, so one call with the list so far catches up.
+            liveComment.ShowComment += new NicoMessageServerConnecter.ShowCommentEventHandler(liveComment_ShowCommentEvent);
             if (appSetting.IsShowedAllRoomComments)
             {
-                liveComment.ShowComment += new NicoMessageServerConnecter.ShowCommentEventHandler(liveComment_ShowCommentEvent);
                 for (int i = 0; i < lc_AllRoomsList.Count; i++)
                 {
                     lc_AllRoomsList[i].ShowComment += new NicoMessageServerConnecter.ShowCommentEventHandler(lc_AllRooms_ShowCommentEvent);
@@ -1322,10 +1322,7 @@ namespace NiconamaCommentViewer
                 }
             }
             else
-            {
-                liveComment.ShowComment += new NicoMessageServerConnecter.ShowCommentEventHandler(liveComment_ShowCommentEvent);
                 liveComment_ShowCommentEvent(liveComment, new NicoMessageServerConnecter.ShowCommentEventArgs(liveComment.LiveCommentDataList));
-            }
 
             Thread thread = new Thread(new ParameterizedThreadStart(Thread_GetCommunityInfo));
             thread.IsBackground = true;
