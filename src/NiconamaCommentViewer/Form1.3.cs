@@ -930,6 +930,9 @@ namespace NiconamaCommentViewer
             appSetting = AppSetting.ReadFile(AppSettingDir.DefaultPath);  //アプリ全体設定読み込み
             AppSettingDir.SetSettingDirPath(appSetting.SettingDir);
             AppSettingDir.SetCommentLogDirPath(appSetting.CommentLogDir);
+            // オプションの OK は両フォルダがあることを求めるので、初回起動でも作っておく
+            CheckPath.IsDirPath(AppSettingDir.SettingDirPath, true);
+            CheckPath.IsDirPath(AppSettingDir.CommentLogDirPath, true);
             BrowserSetting.SetBrowserSetting(appSetting.IsDefaultBrowserUsed, appSetting.BrowserPath);
 
             //ウィンドウの位置と大きさ
@@ -1303,6 +1306,8 @@ namespace NiconamaCommentViewer
 
             //部屋ボタン (全部屋表示の時は不要)
             button_RoomArena.Visible = button_RoomStandingA.Visible = button_RoomStandingB.Visible = button_RoomStandingC.Visible = !appSetting.IsShowedAllRoomComments;
+            // Mono は隠れているボタンを下端に合わせて動かさないので、座席ラベルの行に戻す
+            button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
             label_AllRoomTotalCommentNumLabel.Visible = label_AllRoomTotalCommentNum.Visible = appSetting.IsShowedAllRoomComments;
             tsButton_DisconnectLive.Enabled = true;
             tsButton_SearchUser.Enabled = true;
@@ -2321,6 +2326,9 @@ namespace NiconamaCommentViewer
             commentContainer.CommentDGV.InitialiseUserPursuitFormList();
             commentContainer.CommentDGV.DGV.Rows.Clear();
             ShowLiveInfo();
+            // コミュニティ欄もログの内容にする (前の放送のレベル、人数、アイコンを残さない)
+            GetCommunityInfo(true, !string.IsNullOrEmpty(liveComment.LiveInfo.CommunityInfo.Level));
+            GetCommunityIcon(null);
             commentContainer.InitialiseControlStatus();  //ログには書き込めない
             commentContainer.SetNiconamaComment(ref liveComment);
 
