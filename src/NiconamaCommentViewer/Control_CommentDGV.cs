@@ -718,6 +718,7 @@ namespace NiconamaCommentViewer
                     continue;
                 DGV.Rows[i].Cells[1].Value = userData.NickName != string.Empty ? userData.NickName : commentData.UserId;
                 DGV.Rows[i].DefaultCellStyle.BackColor = userData.BGColor;
+                DGV.InvalidateRow(i);  //Mono は行の既定スタイルの変更で行全体を描き直さない
             }
         }
 

@@ -1303,6 +1303,8 @@ namespace NiconamaCommentViewer
 
             //部屋ボタン (全部屋表示の時は不要)
             button_RoomArena.Visible = button_RoomStandingA.Visible = button_RoomStandingB.Visible = button_RoomStandingC.Visible = !appSetting.IsShowedAllRoomComments;
+            // Mono は隠れている間の部屋ボタンをフォームの大きさに合わせて動かさないので、座席ラベルの高さに戻す
+            button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
             label_AllRoomTotalCommentNumLabel.Visible = label_AllRoomTotalCommentNum.Visible = appSetting.IsShowedAllRoomComments;
             tsButton_DisconnectLive.Enabled = true;
             tsButton_SearchUser.Enabled = true;
@@ -1998,12 +2000,19 @@ namespace NiconamaCommentViewer
 
 
         /// <summary>
-        /// ユーザー設定一覧フォームが閉じられた時 OKなら全てのユーザー設定を反映して保存する
+        /// ユーザー設定一覧フォームが閉じられた時 一覧での編集・削除を全てのコメント欄に反映して保存する
+        /// (一覧には閉じるボタンしかない) 登録の無くなったユーザーの行はIDと既定の色に戻す
         /// </summary>
         private void Form_UserSettingList_Closed(object sender, EventArgs e)
         {
-            if (((Form)sender).DialogResult == DialogResult.OK)
-                ApplyUserSettingList();
+            for (int i = 0; liveComment != null && i < liveComment.CommnetUseres.CommnetUserDataList.Count; i++)
+            {
+                UserSetting.UserData userData = new UserSetting.UserData();
+                userData.UserId = liveComment.CommnetUseres.CommnetUserDataList[i].CommentData.UserId;
+                if (userSetting.IndexOfUserID(ref userData.UserId, ref liveComment.PlayerStatus.Stream.DefaultCommunity) < 0)
+                    ApplyUserSetting(ref userData, -1);
+            }
+            ApplyUserSettingList();
         }
 
 

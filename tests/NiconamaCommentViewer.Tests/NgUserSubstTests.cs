@@ -1,0 +1,233 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NicoLibrary;
+using NiconamaCommentViewer;
+using Xunit;
+
+// Form1 の試験は XDG_CONFIG_HOME と設定フォルダ(どちらもプロセスに一つ)を替えるので、コレクションを並べて走らせない
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NiconamaCommentViewer.Tests
+{
+    /// <summary>
+    /// NG、ユーザー設定、コメント置換をメインウィンドウで。スタンドインのサーバーの lv1 にログインして接続する
+    /// (過去コメント: 1001 こんにちは、1002 わこつ、184、600、1001 スコア-5000、1002 wwwww)
+    /// </summary>
+    [Collection("NicoLiveServer")]
+    public class NgUserSubstTests : IDisposable
+    {
+        private readonly NicoLiveServer.Server server;
+        private readonly string configHome = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private Form1 form;
+
+        public NgUserSubstTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            AppSetting setting = AppSetting.ReadFile(AppSettingDir.DefaultPath);
+            setting.LoginUser.Email = "test@example.com";
+            setting.LoginUser.Password = "password";
+            setting.LoginUser.CookieSource = NicoCookies.CookieType.Login;
+            setting.WriteFile(AppSettingDir.DefaultPath);
+            AppSettingDir.SetSettingDirPath(AppSettingDir.DefaultPath);
+
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            server = new NicoLiveServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"), port);
+            server.Start();
+            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", "http://127.0.0.1:" + port + "/");
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            server.Stop();
+            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", null);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+            Directory.Delete(configHome, true);
+        }
+
+        private static T Field<T>(object obj, string name)
+        {
+            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        /// <summary>画面の処理を回しながら条件を待つ</summary>
+        private static bool Until(Func<bool> condition)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (sw.ElapsedMilliseconds > 15000)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        private DataGridView Grid
+        {
+            get { return Field<Control_CommentContainer>(form, "commentContainer").CommentDGV.DGV; }
+        }
+
+        /// <summary>メインウィンドウを開いて lv1 の過去コメント6件が出るまで待つ</summary>
+        private void Start()
+        {
+            form = new Form1("lv1", false);
+            form.Show();
+            Assert.True(Until(() => Grid.Rows.Count == 6));
+        }
+
+        /// <summary>コメント欄の行の右クリックメニューの項目を押す</summary>
+        private void RowMenu(int row, string text)
+        {
+            Control_CommentDGV grid = Field<Control_CommentContainer>(form, "commentContainer").CommentDGV;
+            typeof(Control_CommentDGV).GetField("menuRowIndex", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, row);
+            foreach (ToolStripItem item in Field<ContextMenuStrip>(grid, "cms_CommentRow").Items)
+            {
+                if (item.Text == text)
+                    item.PerformClick();
+            }
+        }
+
+        private bool[] Shown()
+        {
+            bool[] shown = new bool[Grid.Rows.Count];
+            for (int i = 0; i < shown.Length; i++)
+                shown[i] = Grid.Rows[i].Visible;
+            return shown;
+        }
+
+        [Fact]
+        public void NGUserFromTheGridHidesAllTheirCommentsAndDeletingBringsThemBack()
+        {
+            Start();
+            RowMenu(0, "NGユーザーに追加");
+            server.Input("lv1 1001 また来た");
+            Assert.True(Until(() => Grid.Rows.Count == 7));
+            Assert.Equal(new[] { false, true, true, true, false, true, false }, Shown());
+            DataGridView ngUsers = Field<DataGridView>(form, "dgv_NGUser");
+            Assert.Equal("1001", ngUsers.Rows[0].Cells[0].Value);
+
+            ngUsers.Rows[0].Selected = true;
+            Field<ToolStripMenuItem>(form, "tsmi_DeleteNGUser").PerformClick();
+            Assert.Equal(new[] { true, true, true, true, true, true, true }, Shown());
+            Assert.Equal(0, ngUsers.Rows.Count);
+        }
+
+        [Fact]
+        public void PlainAndRegexNGWordsHideMatchingCommentsAlsoNewOnes()
+        {
+            Start();
+            Field<TabControl>(form, "tabControl1").SelectedIndex = 2;  //NGコメントのタブ (隠れたボタンは押せない)
+            TextBox box = Field<TextBox>(form, "textBox_NGComment");
+            Button add = Field<Button>(form, "button_NGComment");
+            box.Text = "わこ";
+            add.PerformClick();
+            box.Text = "^w+$";
+            add.PerformClick();
+            DataGridView ngWords = Field<DataGridView>(form, "dgv_NGComment");
+            ngWords.CurrentCell = ngWords.Rows[1].Cells[3];
+            ngWords.Rows[1].Cells[3].Value = true;  //正規表現のチェック
+            server.Input("lv1 1002 ww");
+            server.Input("lv1 1002 www笑");
+            Assert.True(Until(() => Grid.Rows.Count == 8));
+            Assert.Equal(new[] { true, false, true, true, true, false, false, true }, Shown());
+        }
+
+        [Fact]
+        public void NGShareModerateHidesTheLowScoreCommentAndNoneShowsIt()
+        {
+            Start();
+            Field<ToolStripMenuItem>(form, "tsmi_NGShare_Moderate").PerformClick();
+            Assert.False(Grid.Rows[4].Visible);
+            Field<ToolStripMenuItem>(form, "tsmi_NGShare_None").PerformClick();
+            Assert.True(Grid.Rows[4].Visible);
+        }
+
+        [Fact]
+        public void UserSettingFromTheGridNamesAllTheUsersRowsAndSurvivesARestart()
+        {
+            Start();
+            // ユーザー設定画面はモーダルなので、開いている間に動くタイマーで名前と色を入れてOKを押す
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!(open is Form_UserSetting))
+                        continue;
+                    timer.Stop();
+                    open.Controls.Find("textBox_NickName", true)[0].Text = "テスト";
+                    ((Button)open.Controls.Find("button_RandomSelectColor", true)[0]).PerformClick();
+                    ((Button)open.Controls.Find("button_OK", true)[0]).PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+            RowMenu(0, "ユーザー設定...");
+            Assert.Equal(new object[] { "テスト", "1002", "テスト" }, new[] { Grid.Rows[0].Cells[1].Value, Grid.Rows[1].Cells[1].Value, Grid.Rows[4].Cells[1].Value });
+            System.Drawing.Color colour = Grid.Rows[4].DefaultCellStyle.BackColor;
+            Assert.False(colour.IsEmpty);
+
+            form.Close();
+            Start();
+            Assert.Equal("テスト", Grid.Rows[4].Cells[1].Value);
+            Assert.Equal(colour.ToArgb(), Grid.Rows[4].DefaultCellStyle.BackColor.ToArgb());
+        }
+
+        [Fact]
+        public void DeletingInTheSettingsListGivesTheRowsTheirIdBackOnClose()
+        {
+            UserSetting us = new UserSetting();
+            us.UserDataList.Add(new UserSetting.UserData { UserId = "1002", NickName = "二", BGColor = System.Drawing.Color.Pink });
+            us.WriteUserSettingFile();
+            Start();
+            Assert.Equal("二", Grid.Rows[1].Cells[1].Value);
+
+            Field<ToolStripMenuItem>(form, "tsmi_OpenUserSettingList").PerformClick();
+            Form_UserSettingList list = Field<Form_UserSettingList>(form, "form_UserSettingList");
+            ((DataGridView)list.Controls.Find("dgv_UserSetting", true)[0]).Rows[0].Selected = true;
+            Field<ToolStripMenuItem>(list, "tsmi_DeleteUserData").PerformClick();
+            ((Button)list.Controls.Find("button_Close", true)[0]).PerformClick();
+            Assert.Equal("1002", Grid.Rows[1].Cells[1].Value);
+            Assert.True(Grid.Rows[1].DefaultCellStyle.BackColor.IsEmpty);
+        }
+
+        [Fact]
+        public void NameLookupFillsTheNamesOfIdUsersFromTheirUserPages()
+        {
+            Start();
+            Field<ToolStripButton>(form, "tsButton_SearchUser").PerformClick();
+            Assert.True(Until(() => "はなこ".Equals(Grid.Rows[1].Cells[1].Value)));
+            Assert.Equal("はなこ", UserSetting.ReadUserSettingFile().UserDataList.Find(u => u.UserId == "1002").NickName);
+        }
+
+        [Fact]
+        public void DisplayRuleReadAtStartChangesAReceivedComment()
+        {
+            CommentSubstitution display = new CommentSubstitution(CommentSubstitution.SubstitutionMode.DisplaySubstitution);
+            CommentSubstitution.SubstitutionClient rule = new CommentSubstitution.SubstitutionClient();
+            rule.OldValue = "www";
+            rule.NewValue = "笑";
+            rule.Status = true;
+            display.SubstitutionClientList.Add(rule);
+            display.WriteFile();
+
+            Start();
+            server.Input("lv1 1002 こんにちはwww");
+            Assert.True(Until(() => Grid.Rows.Count == 7));
+            Assert.Equal("こんにちは笑", Grid.Rows[6].Cells[3].Value);
+        }
+    }
+}
