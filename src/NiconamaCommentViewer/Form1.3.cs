@@ -2003,12 +2003,19 @@ namespace NiconamaCommentViewer
 
 
         /// <summary>
-        /// ユーザー設定一覧フォームが閉じられた時 OKなら全てのユーザー設定を反映して保存する
+        /// ユーザー設定一覧フォームが閉じられた時 一覧での編集・削除を全てのコメント欄に反映して保存する
+        /// (一覧には閉じるボタンしかない) 登録の無くなったユーザーの行はIDと既定の色に戻す
         /// </summary>
         private void Form_UserSettingList_Closed(object sender, EventArgs e)
         {
-            if (((Form)sender).DialogResult == DialogResult.OK)
-                ApplyUserSettingList();
+            for (int i = 0; liveComment != null && i < liveComment.CommnetUseres.CommnetUserDataList.Count; i++)
+            {
+                UserSetting.UserData userData = new UserSetting.UserData();
+                userData.UserId = liveComment.CommnetUseres.CommnetUserDataList[i].CommentData.UserId;
+                if (userSetting.IndexOfUserID(ref userData.UserId, ref liveComment.PlayerStatus.Stream.DefaultCommunity) < 0)
+                    ApplyUserSetting(ref userData, -1);
+            }
+            ApplyUserSettingList();
         }
 
 
