@@ -148,6 +148,8 @@ namespace NiconamaCommentViewer
         /// </summary>
         private string editedComment;
         private int editedUsIndex;
+        // 加工中のコメントが自分の書き込みか
+        private bool isEditedMyComment;
 
         /// <summary>
         /// 初コメ強調用のフォント
@@ -455,6 +457,12 @@ namespace NiconamaCommentViewer
             bool hasName = editedUsIndex >= 0 && userSetting.UserDataList[editedUsIndex].NickName != string.Empty;
             userId = hasName ? userSetting.UserDataList[editedUsIndex].NickName : id;
 
+            // 自分の書き込み(自分のID、または書き込み結果の番号)には自分用の名前をつける
+            isEditedMyComment = appSetting.MyComment.UseMySetting && !isSystem &&
+                (id == liveComment.PlayerStatus.User.UserId || commentData.No == liveComment.WrittenComment.No.ToString());
+            if (isEditedMyComment && !hasName)
+                userId = appSetting.MyComment.NickName;
+
             // 名前のない生IDは、このグリッドで初めての発言のときに名前の自動取得に回す
             int num;
             if (appSetting.UserNameAutoReg && !isSystem && !hasName && int.TryParse(id, out num) && liveComment.CommnetUseres.IndexOfUserID(ref id) < 0)
@@ -573,6 +581,8 @@ namespace NiconamaCommentViewer
             row.Tag = commentData;
             if (editedUsIndex >= 0)
                 row.DefaultCellStyle.BackColor = userSetting.UserDataList[editedUsIndex].BGColor;
+            else if (isEditedMyComment)
+                row.DefaultCellStyle.BackColor = Color.FromArgb(appSetting.MyComment.BGColor);
             liveComment.CommnetUseres.UpdateUserList(ref commentData, rowIndex, editedUsIndex);
         }
 

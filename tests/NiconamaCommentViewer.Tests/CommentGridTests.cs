@@ -185,6 +185,17 @@ namespace NiconamaCommentViewer.Tests
         }
 
         [Fact]
+        public void MyCommentIsShownUnderMyNameAndColour()
+        {
+            liveComment.PlayerStatus.User.UserId = "500";
+            Receive("500", "自分の書き込み");
+            Receive("1001", "ほかの人");
+            Assert.Equal("あなたです！", grid.DGV.Rows[0].Cells[1].Value);
+            Assert.Equal(Color.LightBlue.ToArgb(), grid.DGV.Rows[0].DefaultCellStyle.BackColor.ToArgb());
+            Assert.Equal("1001", grid.DGV.Rows[1].Cells[1].Value);
+        }
+
+        [Fact]
         public void AtNameInACommentRegistersTheAuthorsName()
         {
             appSetting.UserNameAutoRegFromComment = true;
