@@ -930,6 +930,9 @@ namespace NiconamaCommentViewer
             appSetting = AppSetting.ReadFile(AppSettingDir.DefaultPath);  //アプリ全体設定読み込み
             AppSettingDir.SetSettingDirPath(appSetting.SettingDir);
             AppSettingDir.SetCommentLogDirPath(appSetting.CommentLogDir);
+            // オプションの OK は両フォルダがあることを求めるので、初回起動でも作っておく
+            CheckPath.IsDirPath(AppSettingDir.SettingDirPath, true);
+            CheckPath.IsDirPath(AppSettingDir.CommentLogDirPath, true);
             BrowserSetting.SetBrowserSetting(appSetting.IsDefaultBrowserUsed, appSetting.BrowserPath);
 
             //ウィンドウの位置と大きさ
@@ -939,12 +942,12 @@ namespace NiconamaCommentViewer
             TopMost = tsmi_TopMost.Checked = appSetting.Form.MF_TopMost;
 
             //ツールバー
-            toolStrip1.Location = appSetting.Form.ToolStrip1_Location;
-            toolStrip2.Location = appSetting.Form.ToolStrip2_Location;
             ApplyToolStripState();
             // Mono lays a tool strip text box out at the width of its text (0 when empty): hold the designer's width.
             tsTextBox_LiveNum.TextBox.MinimumSize = new Size(230, 0);
             toolStrip1.Width = toolStrip1.GetPreferredSize(Size.Empty).Width;
+            // Mono sizes a menu strip with a grip 6 pixels narrower than its items need, which hides ヘルプ.
+            menuStrip1.MinimumSize = new Size(menuStrip1.GetPreferredSize(Size.Empty).Width + 6, 0);
 
             //表示メニュー
             tsmi_HideAnonymityComment.Checked = appSetting.DGV.HideAnonymityComment;
@@ -1042,6 +1045,10 @@ namespace NiconamaCommentViewer
             // Only now is the tool strip panel laid out, so the comment area has its final height;
             // the split set earlier would be scaled with it and drift on every start.
             commentContainer.InitialiseSplitterDistance();
+            // Mono's tool strip panel places the strips in rows when it is first shown, even beside a
+            // hidden menu bar, so their kept places are given after that.
+            toolStrip1.Location = appSetting.Form.ToolStrip1_Location;
+            toolStrip2.Location = appSetting.Form.ToolStrip2_Location;
             if (isMinimizedStart)
                 WindowState = FormWindowState.Minimized;
             if (tsTextBox_LiveNum.Text != string.Empty)  //起動時に番号が渡された場合
@@ -2450,7 +2457,14 @@ namespace NiconamaCommentViewer
         private void tsmi_MenuBar_Click(object sender, EventArgs e)
         {
             if (sender == tsmi_MenuBar)
+            {
                 appSetting.Form.ToolStripState ^= 1;
+                // Mono's tool strip panel keeps the menu bar's row when the bar is hidden (and sizes
+                // itself without it, cutting off the row below): move the toolbars into it or out of it.
+                int shift = (appSetting.Form.ToolStripState & 1) != 0 ? menuStrip1.Height : -menuStrip1.Height;
+                toolStrip1.Top += shift;
+                toolStrip2.Top += shift;
+            }
             else if (sender == tsmi_AddressBar)
                 appSetting.Form.ToolStripState ^= 2;
             else

@@ -331,7 +331,7 @@ namespace NiconamaCommentViewer
 
             hitTest = this.dgv_AnonSetting.HitTest(e.X, e.Y);
 
-            if (ReferenceEquals(hitTest, DataGridView.HitTestInfo.Nowhere))
+            if (Equals(hitTest, DataGridView.HitTestInfo.Nowhere))
             {
                 this.dgv_AnonSetting.ClearSelection();
             }
