@@ -331,7 +331,7 @@ namespace NiconamaCommentViewer
 
             hitTest = this.dgv_AnonSetting.HitTest(e.X, e.Y);
 
-            if (Equals(hitTest, DataGridView.HitTestInfo.Nowhere))
+            if (hitTest.Type == DataGridViewHitTestType.None)
             {
                 this.dgv_AnonSetting.ClearSelection();
             }
