@@ -977,6 +977,7 @@ namespace NiconamaCommentViewer
             userInfoImage = (Image)resources.GetObject("userInfoImage");
             usRandomBgButtonImage = (Image)resources.GetObject("usRandomBgButtonImage");
             usDefaultBgButtonImage = (Image)resources.GetObject("usDefaultBgButtonImage");
+            tsButton_ReadOut.Image = (Image)resources.GetObject("tsButton_ReadOut.Image");
 
             namaAlertClient = new NamaAlertClient();
             form_OtherRoomsList = new List<Form_OtherRoom>();
