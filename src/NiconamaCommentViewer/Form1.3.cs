@@ -935,6 +935,8 @@ namespace NiconamaCommentViewer
             //ウィンドウの位置と大きさ
             StartPosition = FormStartPosition.Manual;
             Location = appSetting.Form.MF_Location;
+            // Mono's tool strip panel fixes its rows at its first layout by what fits in its width: lay them out at the designer's width.
+            tsContainer.TopToolStripPanel.PerformLayout();
             Size = appSetting.Form.MF_Size;
             TopMost = tsmi_TopMost.Checked = appSetting.Form.MF_TopMost;
 
@@ -944,6 +946,10 @@ namespace NiconamaCommentViewer
             ApplyToolStripState();
             // Mono lays a tool strip text box out at the width of its text (0 when empty): hold the designer's width.
             tsTextBox_LiveNum.TextBox.MinimumSize = new Size(230, 0);
+            // Mono raises no MouseDown for a tool strip text box: take the one of the text box it holds, so the first click selects all.
+            tsTextBox_LiveNum.TextBox.MouseDown += new MouseEventHandler(tsTextBox_LiveNum_MouseDown);
+            // Mono draws no line of a label that does not fit its height whole: fit the elapsed time to its font.
+            label_ElapsedTime.Height = label_ElapsedTime.PreferredHeight;
             toolStrip1.Width = toolStrip1.GetPreferredSize(Size.Empty).Width;
 
             //表示メニュー
