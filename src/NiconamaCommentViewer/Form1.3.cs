@@ -1310,6 +1310,9 @@ namespace NiconamaCommentViewer
             //部屋ボタン (全部屋表示の時は不要)
             button_RoomArena.Visible = button_RoomStandingA.Visible = button_RoomStandingB.Visible = button_RoomStandingC.Visible = !appSetting.IsShowedAllRoomComments;
             label_AllRoomTotalCommentNumLabel.Visible = label_AllRoomTotalCommentNum.Visible = appSetting.IsShowedAllRoomComments;
+            // Mono leaves hidden controls where they were when the window is resized: put them back on the rows of their neighbours.
+            button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
+            label_AllRoomTotalCommentNumLabel.Top = label_AllRoomTotalCommentNum.Top = label_TotalCommentNumLabel.Top;
             tsButton_DisconnectLive.Enabled = true;
             tsButton_SearchUser.Enabled = true;
             tsButton_AddNamaAlertFavorite.Enabled = true;
