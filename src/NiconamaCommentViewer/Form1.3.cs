@@ -938,6 +938,8 @@ namespace NiconamaCommentViewer
             //ウィンドウの位置と大きさ
             StartPosition = FormStartPosition.Manual;
             Location = appSetting.Form.MF_Location;
+            // Mono's tool strip panel fixes its rows at its first layout by what fits in its width: lay them out at the designer's width.
+            tsContainer.TopToolStripPanel.PerformLayout();
             Size = appSetting.Form.MF_Size;
             TopMost = tsmi_TopMost.Checked = appSetting.Form.MF_TopMost;
 
@@ -945,6 +947,10 @@ namespace NiconamaCommentViewer
             ApplyToolStripState();
             // Mono lays a tool strip text box out at the width of its text (0 when empty): hold the designer's width.
             tsTextBox_LiveNum.TextBox.MinimumSize = new Size(230, 0);
+            // Mono raises no MouseDown for a tool strip text box: take the one of the text box it holds, so the first click selects all.
+            tsTextBox_LiveNum.TextBox.MouseDown += new MouseEventHandler(tsTextBox_LiveNum_MouseDown);
+            // Mono draws no line of a label that does not fit its height whole: fit the elapsed time to its font.
+            label_ElapsedTime.Height = label_ElapsedTime.PreferredHeight;
             toolStrip1.Width = toolStrip1.GetPreferredSize(Size.Empty).Width;
             // Mono sizes a menu strip with a grip 6 pixels narrower than its items need, which hides ヘルプ.
             menuStrip1.MinimumSize = new Size(menuStrip1.GetPreferredSize(Size.Empty).Width + 6, 0);
@@ -1314,6 +1320,9 @@ namespace NiconamaCommentViewer
             // Mono は隠れているボタンを下端に合わせて動かさないので、座席ラベルの行に戻す
             button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
             label_AllRoomTotalCommentNumLabel.Visible = label_AllRoomTotalCommentNum.Visible = appSetting.IsShowedAllRoomComments;
+            // Mono leaves hidden controls where they were when the window is resized: put them back on the rows of their neighbours.
+            button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
+            label_AllRoomTotalCommentNumLabel.Top = label_AllRoomTotalCommentNum.Top = label_TotalCommentNumLabel.Top;
             tsButton_DisconnectLive.Enabled = true;
             tsButton_SearchUser.Enabled = true;
             tsButton_AddNamaAlertFavorite.Enabled = true;
