@@ -1317,8 +1317,6 @@ namespace NiconamaCommentViewer
 
             //部屋ボタン (全部屋表示の時は不要)
             button_RoomArena.Visible = button_RoomStandingA.Visible = button_RoomStandingB.Visible = button_RoomStandingC.Visible = !appSetting.IsShowedAllRoomComments;
-            // Mono は隠れているボタンを下端に合わせて動かさないので、座席ラベルの行に戻す
-            button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
             label_AllRoomTotalCommentNumLabel.Visible = label_AllRoomTotalCommentNum.Visible = appSetting.IsShowedAllRoomComments;
             // Mono leaves hidden controls where they were when the window is resized: put them back on the rows of their neighbours.
             button_RoomArena.Top = button_RoomStandingA.Top = button_RoomStandingB.Top = button_RoomStandingC.Top = label_SeatingList.Top - 1;
