@@ -1056,8 +1056,8 @@ namespace NiconamaCommentViewer
             // hidden menu bar, so their kept places are given after that.
             toolStrip1.Location = appSetting.Form.ToolStrip1_Location;
             toolStrip2.Location = appSetting.Form.ToolStrip2_Location;
-            if (isMinimizedStart)
-                WindowState = FormWindowState.Minimized;
+            if (isMinimizedStart)  //表示が済んでから最小化する (Mono は表示中の変更を無視する)
+                BeginInvoke(new MethodInvoker(delegate { WindowState = FormWindowState.Minimized; }));
             if (tsTextBox_LiveNum.Text != string.Empty)  //起動時に番号が渡された場合
                 tsButton_ConnectLive.PerformClick();
         }
