@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using NicoLibrary;
@@ -15,7 +14,7 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class CommentGridTests : IDisposable
     {
-        private readonly string dir;
+        private readonly TempSettingDir settings = new TempSettingDir();
         private readonly AppSetting appSetting = new AppSetting();
         private readonly UserSetting userSetting = new UserSetting();
         private CommentSubstitution substitution = new CommentSubstitution(CommentSubstitution.SubstitutionMode.DisplaySubstitution);
@@ -25,8 +24,6 @@ namespace NiconamaCommentViewer.Tests
 
         public CommentGridTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N")) + "/";
-            AppSettingDir.SetSettingDirPath(dir);
             commonNG = new ConfigureOriginalNGWord();
             CookieContainer cc = new CookieContainer();
             liveComment = new NiconamaComment(ref cc, "lv1", false);
@@ -45,8 +42,7 @@ namespace NiconamaCommentViewer.Tests
         public void Dispose()
         {
             grid.Dispose();
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            settings.Dispose();
         }
 
         private LiveCommentData Receive(string user, string text, bool anonymity = false, int score = 0)

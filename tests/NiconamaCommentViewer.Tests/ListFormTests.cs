@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using NiconamaCommentViewer;
 using Xunit;
@@ -14,23 +12,11 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class ListFormTests : IDisposable
     {
-        private readonly string dir;
-
-        public ListFormTests()
-        {
-            dir = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N")) + "/";
-            AppSettingDir.SetSettingDirPath(dir);
-        }
+        private readonly TempSettingDir settings = new TempSettingDir();
 
         public void Dispose()
         {
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
+            settings.Dispose();
         }
 
         /// <summary>書き込みタブで置換を追加し、buttonName のボタンで閉じる。閉じた時の DialogResult を返す</summary>
@@ -41,11 +27,11 @@ namespace NiconamaCommentViewer.Tests
             DialogResult closedResult = DialogResult.None;
             form.Closed += (s, e) => closedResult = form.DialogResult;
             form.Show();
-            Find<TabControl>(form, "tabControl_Subst").SelectedIndex = 1;
-            Find<TextBox>(form, "textBox_WritingOldValue").Text = "www";
-            Find<TextBox>(form, "textBox_WritingNewValue").Text = "笑";
-            Find<Button>(form, "button_WritingAdd").PerformClick();
-            Find<Button>(form, buttonName).PerformClick();
+            StandIn.Find<TabControl>(form, "tabControl_Subst").SelectedIndex = 1;
+            StandIn.Find<TextBox>(form, "textBox_WritingOldValue").Text = "www";
+            StandIn.Find<TextBox>(form, "textBox_WritingNewValue").Text = "笑";
+            StandIn.Find<Button>(form, "button_WritingAdd").PerformClick();
+            StandIn.Find<Button>(form, buttonName).PerformClick();
             return closedResult;
         }
 
@@ -79,10 +65,8 @@ namespace NiconamaCommentViewer.Tests
             Form_UserSettingList form = new Form_UserSettingList(ref icon, false, ref cookies, ref us, ref random, ref deflt);
             form.Show();
 
-            Find<DataGridView>(form, "dgv_UserSetting").Rows[0].Selected = true;
-            ToolStripMenuItem delete = (ToolStripMenuItem)typeof(Form_UserSettingList)
-                .GetField("tsmi_DeleteUserData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            delete.PerformClick();
+            StandIn.Find<DataGridView>(form, "dgv_UserSetting").Rows[0].Selected = true;
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_DeleteUserData").PerformClick();
             form.Close();
 
             UserSetting.UserData left = Assert.Single(UserSetting.ReadUserSettingFile().UserDataList);

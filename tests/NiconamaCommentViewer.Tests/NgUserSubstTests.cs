@@ -1,10 +1,5 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using NicoLibrary;
 using NiconamaCommentViewer;
@@ -22,61 +17,31 @@ namespace NiconamaCommentViewer.Tests
     [Collection("NicoLiveServer")]
     public class NgUserSubstTests : IDisposable
     {
-        private readonly NicoLiveServer.Server server;
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly TempConfigHome config = new TempConfigHome();
+        private readonly StandIn server;
         private Form1 form;
 
         public NgUserSubstTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
             AppSetting setting = AppSetting.ReadFile(AppSettingDir.DefaultPath);
             setting.LoginUser.Email = "test@example.com";
             setting.LoginUser.Password = "password";
             setting.LoginUser.CookieSource = NicoCookies.CookieType.Login;
             setting.WriteFile(AppSettingDir.DefaultPath);
             AppSettingDir.SetSettingDirPath(AppSettingDir.DefaultPath);
-
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = new NicoLiveServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"), port);
-            server.Start();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", "http://127.0.0.1:" + port + "/");
+            server = new StandIn();
         }
 
         public void Dispose()
         {
             form.Close();
-            server.Stop();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", null);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
-            Directory.Delete(configHome, true);
-        }
-
-        private static T Field<T>(object obj, string name)
-        {
-            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
-        }
-
-        /// <summary>画面の処理を回しながら条件を待つ</summary>
-        private static bool Until(Func<bool> condition)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.ElapsedMilliseconds > 15000)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
+            server.Dispose();
+            config.Dispose();
         }
 
         private DataGridView Grid
         {
-            get { return Field<Control_CommentContainer>(form, "commentContainer").CommentDGV.DGV; }
+            get { return StandIn.Grid(form); }
         }
 
         /// <summary>メインウィンドウを開いて lv1 の過去コメント6件が出るまで待つ</summary>
@@ -84,15 +49,15 @@ namespace NiconamaCommentViewer.Tests
         {
             form = new Form1("lv1", false);
             form.Show();
-            Assert.True(Until(() => Grid.Rows.Count == 6));
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 6, 15000));
         }
 
         /// <summary>コメント欄の行の右クリックメニューの項目を押す</summary>
         private void RowMenu(int row, string text)
         {
-            Control_CommentDGV grid = Field<Control_CommentContainer>(form, "commentContainer").CommentDGV;
+            Control_CommentDGV grid = StandIn.Field<Control_CommentContainer>(form, "commentContainer").CommentDGV;
             typeof(Control_CommentDGV).GetField("menuRowIndex", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, row);
-            foreach (ToolStripItem item in Field<ContextMenuStrip>(grid, "cms_CommentRow").Items)
+            foreach (ToolStripItem item in StandIn.Field<ContextMenuStrip>(grid, "cms_CommentRow").Items)
             {
                 if (item.Text == text)
                     item.PerformClick();
@@ -113,13 +78,13 @@ namespace NiconamaCommentViewer.Tests
             Start();
             RowMenu(0, "NGユーザーに追加");
             server.Input("lv1 1001 また来た");
-            Assert.True(Until(() => Grid.Rows.Count == 7));
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 7, 15000));
             Assert.Equal(new[] { false, true, true, true, false, true, false }, Shown());
-            DataGridView ngUsers = Field<DataGridView>(form, "dgv_NGUser");
+            DataGridView ngUsers = StandIn.Field<DataGridView>(form, "dgv_NGUser");
             Assert.Equal("1001", ngUsers.Rows[0].Cells[0].Value);
 
             ngUsers.Rows[0].Selected = true;
-            Field<ToolStripMenuItem>(form, "tsmi_DeleteNGUser").PerformClick();
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_DeleteNGUser").PerformClick();
             Assert.Equal(new[] { true, true, true, true, true, true, true }, Shown());
             Assert.Equal(0, ngUsers.Rows.Count);
         }
@@ -128,19 +93,19 @@ namespace NiconamaCommentViewer.Tests
         public void PlainAndRegexNGWordsHideMatchingCommentsAlsoNewOnes()
         {
             Start();
-            Field<TabControl>(form, "tabControl1").SelectedIndex = 2;  //NGコメントのタブ (隠れたボタンは押せない)
-            TextBox box = Field<TextBox>(form, "textBox_NGComment");
-            Button add = Field<Button>(form, "button_NGComment");
+            StandIn.Field<TabControl>(form, "tabControl1").SelectedIndex = 2;  //NGコメントのタブ (隠れたボタンは押せない)
+            TextBox box = StandIn.Field<TextBox>(form, "textBox_NGComment");
+            Button add = StandIn.Field<Button>(form, "button_NGComment");
             box.Text = "わこ";
             add.PerformClick();
             box.Text = "^w+$";
             add.PerformClick();
-            DataGridView ngWords = Field<DataGridView>(form, "dgv_NGComment");
+            DataGridView ngWords = StandIn.Field<DataGridView>(form, "dgv_NGComment");
             ngWords.CurrentCell = ngWords.Rows[1].Cells[3];
             ngWords.Rows[1].Cells[3].Value = true;  //正規表現のチェック
             server.Input("lv1 1002 ww");
             server.Input("lv1 1002 www笑");
-            Assert.True(Until(() => Grid.Rows.Count == 8));
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 8, 15000));
             Assert.Equal(new[] { true, false, true, true, true, false, false, true }, Shown());
         }
 
@@ -148,9 +113,9 @@ namespace NiconamaCommentViewer.Tests
         public void NGShareModerateHidesTheLowScoreCommentAndNoneShowsIt()
         {
             Start();
-            Field<ToolStripMenuItem>(form, "tsmi_NGShare_Moderate").PerformClick();
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_NGShare_Moderate").PerformClick();
             Assert.False(Grid.Rows[4].Visible);
-            Field<ToolStripMenuItem>(form, "tsmi_NGShare_None").PerformClick();
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_NGShare_None").PerformClick();
             Assert.True(Grid.Rows[4].Visible);
         }
 
@@ -169,8 +134,8 @@ namespace NiconamaCommentViewer.Tests
                         continue;
                     timer.Stop();
                     open.Controls.Find("textBox_NickName", true)[0].Text = "テスト";
-                    ((Button)open.Controls.Find("button_RandomSelectColor", true)[0]).PerformClick();
-                    ((Button)open.Controls.Find("button_OK", true)[0]).PerformClick();
+                    StandIn.Find<Button>(open, "button_RandomSelectColor").PerformClick();
+                    StandIn.Find<Button>(open, "button_OK").PerformClick();
                     return;
                 }
             };
@@ -195,11 +160,11 @@ namespace NiconamaCommentViewer.Tests
             Start();
             Assert.Equal("二", Grid.Rows[1].Cells[1].Value);
 
-            Field<ToolStripMenuItem>(form, "tsmi_OpenUserSettingList").PerformClick();
-            Form_UserSettingList list = Field<Form_UserSettingList>(form, "form_UserSettingList");
-            ((DataGridView)list.Controls.Find("dgv_UserSetting", true)[0]).Rows[0].Selected = true;
-            Field<ToolStripMenuItem>(list, "tsmi_DeleteUserData").PerformClick();
-            ((Button)list.Controls.Find("button_Close", true)[0]).PerformClick();
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_OpenUserSettingList").PerformClick();
+            Form_UserSettingList list = StandIn.Field<Form_UserSettingList>(form, "form_UserSettingList");
+            StandIn.Find<DataGridView>(list, "dgv_UserSetting").Rows[0].Selected = true;
+            StandIn.Field<ToolStripMenuItem>(list, "tsmi_DeleteUserData").PerformClick();
+            StandIn.Find<Button>(list, "button_Close").PerformClick();
             Assert.Equal("1002", Grid.Rows[1].Cells[1].Value);
             Assert.True(Grid.Rows[1].DefaultCellStyle.BackColor.IsEmpty);
         }
@@ -208,8 +173,8 @@ namespace NiconamaCommentViewer.Tests
         public void NameLookupFillsTheNamesOfIdUsersFromTheirUserPages()
         {
             Start();
-            Field<ToolStripButton>(form, "tsButton_SearchUser").PerformClick();
-            Assert.True(Until(() => "はなこ".Equals(Grid.Rows[1].Cells[1].Value)));
+            StandIn.Field<ToolStripButton>(form, "tsButton_SearchUser").PerformClick();
+            Assert.True(StandIn.Until(() => "はなこ".Equals(Grid.Rows[1].Cells[1].Value), 15000));
             Assert.Equal("はなこ", UserSetting.ReadUserSettingFile().UserDataList.Find(u => u.UserId == "1002").NickName);
         }
 
@@ -226,7 +191,7 @@ namespace NiconamaCommentViewer.Tests
 
             Start();
             server.Input("lv1 1002 こんにちはwww");
-            Assert.True(Until(() => Grid.Rows.Count == 7));
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 7, 15000));
             Assert.Equal("こんにちは笑", Grid.Rows[6].Cells[3].Value);
         }
     }

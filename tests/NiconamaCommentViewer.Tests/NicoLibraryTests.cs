@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using NicoLibrary;
 using NicoLibrary.NicoLiveComment;
 using NicoLibrary.NicoLiveData;
@@ -17,65 +14,31 @@ namespace NiconamaCommentViewer.Tests
     [Collection("NicoLiveServer")]
     public class NicoLibraryTests : IDisposable
     {
-        private readonly NicoLiveServer.Server server;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "nicolib-" + Guid.NewGuid().ToString("N"));
-        private readonly List<NiconamaComment> opened = new List<NiconamaComment>();
+        private readonly TempSettingDir settings = new TempSettingDir();
+        private readonly StandIn server = new StandIn();
 
         public NicoLibraryTests()
         {
-            Directory.CreateDirectory(dir);
-            AppSettingDir.SetSettingDirPath(dir);
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = new NicoLiveServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"), port);
-            server.Start();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", "http://127.0.0.1:" + port + "/");
+            Directory.CreateDirectory(settings.Dir);
         }
 
         public void Dispose()
         {
-            foreach (NiconamaComment nc in opened)
-                nc.Close();
-            server.Stop();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", null);
-            Directory.Delete(dir, true);
-        }
-
-        private static CookieContainer LoggedIn()
-        {
-            CookieContainer cc = new CookieContainer();
-            foreach (Cookie c in NicoCookies.Login("test@example.com", "password"))
-                cc.Add(c);
-            return cc;
+            server.Dispose();
+            settings.Dispose();
         }
 
         /// <summary>Connects as the program does; shown holds the list size at each ShowComment.</summary>
         private NiconamaComment Connect(CookieContainer cc, string lv, List<int> shown)
         {
             NiconamaComment nc = new NiconamaComment(ref cc, lv);
-            opened.Add(nc);
             nc.ShowComment += (s, e) => { lock (shown) shown.Add(e.CommentDataList.Count); };
-            Assert.True(nc.GetComment(), nc.StatusMsg);
-            return nc;
-        }
-
-        private static bool Until(Func<bool> condition)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.ElapsedMilliseconds > 5000)
-                    return false;
-                Thread.Sleep(20);
-            }
-            return true;
+            return server.Connect(nc);
         }
 
         private static bool Shown(List<int> shown, int count)
         {
-            return Until(() => { lock (shown) return shown.Contains(count); });
+            return StandIn.Until(() => { lock (shown) return shown.Contains(count); });
         }
 
         [Fact]
@@ -91,7 +54,7 @@ namespace NiconamaCommentViewer.Tests
         public void ConnectReceivesBacklogThenTypedComment()
         {
             List<int> shown = new List<int>();
-            NiconamaComment nc = Connect(LoggedIn(), "http://live.nicovideo.jp/watch/lv1", shown);
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "http://live.nicovideo.jp/watch/lv1", shown);
             Assert.True(Shown(shown, 6));
             Assert.Equal("テスト放送", nc.LiveInfo.Title);
             Assert.Equal("1", nc.LiveInfo.CommunityInfo.Num);
@@ -108,7 +71,7 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void PostReachesAnotherViewerAndRepeatGivesStatus1()
         {
-            CookieContainer cc = LoggedIn();
+            CookieContainer cc = StandIn.LoggedIn();
             List<int> shown = new List<int>();
             NiconamaComment poster = Connect(cc, "lv1", new List<int>());
             NiconamaComment viewer = Connect(cc, "lv1", shown);
@@ -117,7 +80,7 @@ namespace NiconamaCommentViewer.Tests
             WrittenCommentData wcd = new WrittenCommentData { Comment = "<書き込み&テスト>", Anonymity = true, Color = "red" };
             Assert.True(poster.SendComment(wcd));
             Assert.True(Shown(shown, 7));
-            Assert.True(Until(() => { lock (results) return results.Count == 1; }));
+            Assert.True(StandIn.Until(() => { lock (results) return results.Count == 1; }));
             Assert.Equal("0", results[0]);
             Assert.Equal("7", poster.WrittenComment.ResultCommentParam.No);
             LiveCommentData got = viewer.LiveCommentDataList[6];
@@ -125,7 +88,7 @@ namespace NiconamaCommentViewer.Tests
             Assert.Equal("184 red", got.Mail);
             Assert.True(got.IsAnonymity);
             Assert.True(poster.SendComment(new WrittenCommentData { Comment = "<書き込み&テスト>" }));
-            Assert.True(Until(() => { lock (results) return results.Count == 2; }));
+            Assert.True(StandIn.Until(() => { lock (results) return results.Count == 2; }));
             Assert.Equal("1", results[1]);
         }
 
@@ -133,7 +96,7 @@ namespace NiconamaCommentViewer.Tests
         public void BroadcasterCommentGoesOutAsOwner()
         {
             List<int> shown = new List<int>();
-            NiconamaComment nc = Connect(LoggedIn(), "lv2", shown);
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "lv2", shown);
             Assert.True(nc.IsPresenter);
             Assert.True(nc.SendCommentFromAPI(new WrittenCommentData { Comment = "放送者です", Color = "red", Name = "" }));
             Assert.True(Shown(shown, 1));
@@ -145,7 +108,7 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void HeartBeatCountsViewersAndComments()
         {
-            NiconamaComment nc = Connect(LoggedIn(), "lv1", new List<int>());
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "lv1", new List<int>());
             Assert.True(nc.GetHeartBeat());
             Assert.Equal("1", nc.HeartBeat.WatchCount);
             Assert.Equal("6", nc.HeartBeat.CommentCount);
@@ -154,9 +117,9 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void EndedBroadcastFailsHeartBeat()
         {
-            NiconamaComment nc = Connect(LoggedIn(), "lv1", new List<int>());
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "lv1", new List<int>());
             server.Input("end lv1");
-            Assert.True(Until(() => !nc.IsConnected));
+            Assert.True(StandIn.Until(() => !nc.IsConnected));
             Assert.False(nc.GetHeartBeat());
             Assert.False(nc.GetComment());
             Assert.Equal("放送は終了しています。", nc.StatusMsg);
@@ -165,7 +128,7 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void CommunityInfoAndIcon()
         {
-            CookieContainer cc = LoggedIn();
+            CookieContainer cc = StandIn.LoggedIn();
             NiconamaComment nc = Connect(cc, "lv1", new List<int>());
             Assert.True(nc.GetCommunityInfo());
             Assert.Equal("12", nc.LiveInfo.CommunityInfo.Level);
@@ -180,7 +143,7 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void UserNicknameFromUserPage()
         {
-            CookieContainer cc = LoggedIn();
+            CookieContainer cc = StandIn.LoggedIn();
             NicoExtractUserPage user = new NicoExtractUserPage(ref cc, "1001");
             Assert.True(user.GetUserInfo());
             Assert.Equal("たろう", user.Nickname);
@@ -191,8 +154,8 @@ namespace NiconamaCommentViewer.Tests
         {
             for (int i = 0; i < 110; i++)
                 server.Input("lv1 c" + i);
-            NiconamaComment nc = Connect(LoggedIn(), "lv1", new List<int>());
-            Assert.True(Until(() => nc.LiveCommentDataList.Count == 100));
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "lv1", new List<int>());
+            Assert.True(StandIn.Until(() => nc.LiveCommentDataList.Count == 100));
             List<LiveCommentData> older = null;
             Assert.True(nc.GetWaybackComment((s, e) => older = e.CommentDataList));
             Assert.Equal(16, older.Count);
@@ -205,8 +168,7 @@ namespace NiconamaCommentViewer.Tests
         public void NotLoggedInFailsWithMessage()
         {
             CookieContainer cc = new CookieContainer();
-            NiconamaComment nc = new NiconamaComment(ref cc, "lv1");
-            opened.Add(nc);
+            NiconamaComment nc = server.Keep(new NiconamaComment(ref cc, "lv1"));
             Assert.False(nc.GetComment());
             Assert.StartsWith("ログインしていません", nc.StatusMsg);
         }
@@ -215,7 +177,7 @@ namespace NiconamaCommentViewer.Tests
         public void CookiesTxtReachesConnect()
         {
             string session = NicoCookies.Login("test@example.com", "password")[0].Value;
-            string file = Path.Combine(dir, "cookies.txt");
+            string file = Path.Combine(settings.Dir, "cookies.txt");
             File.WriteAllText(file, "# Netscape HTTP Cookie File\n.example.com\tTRUE\t/\tFALSE\t0\tuser_session\tx\n"
                 + ".nicovideo.jp\tTRUE\t/\tFALSE\t0\tuser_session\t" + session + "\n");
             CookieContainer cc = new CookieContainer();
@@ -228,9 +190,9 @@ namespace NiconamaCommentViewer.Tests
         public void LogWrittenAndReadBackGivesSameComments()
         {
             List<int> shown = new List<int>();
-            NiconamaComment nc = Connect(LoggedIn(), "lv1", shown);
+            NiconamaComment nc = Connect(StandIn.LoggedIn(), "lv1", shown);
             Assert.True(Shown(shown, 6));
-            string path = Path.Combine(dir, "ncvLog_lv1-アリーナ.xml");
+            string path = Path.Combine(settings.Dir, "ncvLog_lv1-アリーナ.xml");
             nc.WriteLogFile(ref path);
             CookieContainer none = new CookieContainer();
             NiconamaComment log = new NiconamaComment(ref none, "", false);
@@ -243,7 +205,7 @@ namespace NiconamaCommentViewer.Tests
                 Assert.Equal(new object[] { a.No, a.UserId, a.Date, a.Mail, a.Premium, a.Score, a.IsAnonymity, a.Comment },
                     new object[] { b.No, b.UserId, b.Date, b.Mail, b.Premium, b.Score, b.IsAnonymity, b.Comment });
             }
-            string other = Path.Combine(dir, "other.xml");
+            string other = Path.Combine(settings.Dir, "other.xml");
             File.WriteAllText(other, "<settings/>");
             Assert.False(log.ReadLogFile(ref other));
         }

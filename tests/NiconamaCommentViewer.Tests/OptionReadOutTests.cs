@@ -15,24 +15,11 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class OptionReadOutTests : IDisposable
     {
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-        public OptionReadOutTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
-        }
+        private readonly TempConfigHome config = new TempConfigHome();
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
-            if (Directory.Exists(configHome))
-                Directory.Delete(configHome, true);
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
+            config.Dispose();
         }
 
         [Fact]
@@ -53,17 +40,17 @@ namespace NiconamaCommentViewer.Tests
                     else if (open is Form_Option)
                     {
                         clicked = true;
-                        Find<Label>(open, "label_ChangeFont").Text = "IPAGothic, 14pt";
-                        Find<RadioButton>(open, "rb_RealTime").Checked = true;
-                        open.BeginInvoke((MethodInvoker)Find<Button>(open, "button_OK").PerformClick);  //タイマーの外で押す
+                        StandIn.Find<Label>(open, "label_ChangeFont").Text = "IPAGothic, 14pt";
+                        StandIn.Find<RadioButton>(open, "rb_RealTime").Checked = true;
+                        open.BeginInvoke((MethodInvoker)StandIn.Find<Button>(open, "button_OK").PerformClick);  //タイマーの外で押す
                     }
                 }
             };
             timer.Start();
-            MainWindowTests.Field<ToolStripMenuItem>(form, "tsmi_Option").PerformClick();
+            StandIn.Field<ToolStripMenuItem>(form, "tsmi_Option").PerformClick();
             timer.Stop();
 
-            DataGridView dgv = MainWindowTests.Field<Control_CommentContainer>(form, "commentContainer").CommentDGV.DGV;
+            DataGridView dgv = StandIn.Grid(form);
             Assert.Equal(14, dgv.DefaultCellStyle.Font.SizeInPoints);
             AppSetting saved = AppSetting.ReadFile(AppSettingDir.DefaultPath);
             Assert.Equal("IPAGothic, 14pt", saved.DGV.CommentFont);
@@ -74,9 +61,9 @@ namespace NiconamaCommentViewer.Tests
         [Fact]
         public void NewCommentIsReadOutWithoutItsUrlAndCutToTheLimit()
         {
-            Directory.CreateDirectory(configHome);
-            string output = Path.Combine(configHome, "softalk.txt");
-            string softalk = Path.Combine(configHome, "SofTalk.exe");
+            Directory.CreateDirectory(config.Dir);
+            string output = Path.Combine(config.Dir, "softalk.txt");
+            string softalk = Path.Combine(config.Dir, "SofTalk.exe");
             File.WriteAllText(softalk, "#!/bin/sh\necho \"$@\" >> '" + output + "'\n");
             Process.Start("chmod", "+x " + softalk).WaitForExit();
             AppSetting setting = new AppSetting();
@@ -94,21 +81,19 @@ namespace NiconamaCommentViewer.Tests
             log.PlayerStatus.Stream.Id = "lv1";
             log.PlayerStatus.Stream.StartTime = "1000";
             log.LiveCommentDataList.Add(new LiveCommentData { No = "1", UserId = "1001", Date = "2000", Comment = "ログの中" });
-            string path = Path.Combine(configHome, "ncvLog_lv1-アリーナ.xml");
+            string path = Path.Combine(config.Dir, "ncvLog_lv1-アリーナ.xml");
             log.WriteLogFile(ref path);
             Form1 form = new Form1();
             form.Show();
             typeof(Form1).GetMethod("OpenCommentLogFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { path });
 
             // A new comment arrives as the connection hands it over.
-            NiconamaComment liveComment = MainWindowTests.Field<NiconamaComment>(form, "liveComment");
+            NiconamaComment liveComment = StandIn.Field<NiconamaComment>(form, "liveComment");
             liveComment.LiveCommentDataList.Add(new LiveCommentData { No = "2", UserId = "1002", Date = "2100", Comment = "見てhttp://example.com/xとても長いコメントです" });
             typeof(Form1).GetMethod("liveComment_ShowCommentEvent", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { liveComment, new NicoMessageServerConnecter.ShowCommentEventArgs(liveComment.LiveCommentDataList) });
 
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!(File.Exists(output) && File.ReadAllText(output).Contains("\n")) && sw.ElapsedMilliseconds < 5000)
-                Application.DoEvents();  //表示と読み上げは UI スレッドに回される
+            StandIn.Until(() => File.Exists(output) && File.ReadAllText(output).Contains("\n"));  //表示と読み上げは UI スレッドに回される
             Assert.Equal("/W:見てとても長いコメン りゃく\n", File.ReadAllText(output));
             form.Close();
         }

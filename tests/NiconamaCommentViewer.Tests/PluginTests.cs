@@ -24,13 +24,11 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class PluginTests : IDisposable
     {
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly TempConfigHome config = new TempConfigHome();
         private readonly string pluginDir = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "plugins");
 
         public PluginTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
             // FindPlugins looks beside the program, so this assembly is copied there as a plug-in.
             Directory.CreateDirectory(pluginDir);
             File.Copy(typeof(TitlePlugin).Assembly.Location, Path.Combine(pluginDir, "TitlePlugin.dll"), true);
@@ -38,10 +36,8 @@ namespace NiconamaCommentViewer.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
             Directory.Delete(pluginDir, true);
-            if (Directory.Exists(configHome))
-                Directory.Delete(configHome, true);
+            config.Dispose();
         }
 
         [Fact]
@@ -49,7 +45,7 @@ namespace NiconamaCommentViewer.Tests
         {
             Form1 form = new Form1();
             form.Show();
-            ToolStripMenuItem pluginMenu = MainWindowTests.Field<ToolStripMenuItem>(form, "tsmi_Plugin");
+            ToolStripMenuItem pluginMenu = StandIn.Field<ToolStripMenuItem>(form, "tsmi_Plugin");
             ToolStripItem item = pluginMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "題名プラグイン");
             item.PerformClick();
             Assert.Equal("プラグイン実行", form.Text);

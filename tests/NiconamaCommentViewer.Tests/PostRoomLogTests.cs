@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using NicoLibrary;
 using NicoLibrary.NicoLiveData;
 using Xunit;
 
@@ -18,50 +14,17 @@ namespace NiconamaCommentViewer.Tests
     [Collection("NicoLiveServer")]
     public class PostRoomTests : IDisposable
     {
-        private readonly NicoLiveServer.Server server;
-        private readonly List<NiconamaComment> opened = new List<NiconamaComment>();
-
-        public PostRoomTests()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = new NicoLiveServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"), port);
-            server.Start();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", "http://127.0.0.1:" + port + "/");
-        }
+        private readonly StandIn server = new StandIn();
 
         public void Dispose()
         {
-            foreach (NiconamaComment nc in opened)
-                nc.Close();
-            server.Stop();
-            Environment.SetEnvironmentVariable("NICOLIVE_SERVER", null);
+            server.Dispose();
         }
 
         private NiconamaComment Connect(string lv)
         {
-            CookieContainer cc = new CookieContainer();
-            foreach (Cookie c in NicoCookies.Login("test@example.com", "password"))
-                cc.Add(c);
-            NiconamaComment nc = new NiconamaComment(ref cc, lv, false);
-            opened.Add(nc);
-            Assert.True(nc.GetComment(), nc.StatusMsg);
-            return nc;
-        }
-
-        internal static bool Until(Func<bool> condition)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.ElapsedMilliseconds > 5000)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
+            CookieContainer cc = StandIn.LoggedIn();
+            return server.Connect(new NiconamaComment(ref cc, lv, false));
         }
 
         [Fact]
@@ -86,7 +49,7 @@ namespace NiconamaCommentViewer.Tests
             box.Text = "箱からの書き込み";
             box.Focus();
             container.GetActiveButton().PerformClick();
-            Assert.True(Until(() => viewer.LiveCommentDataList.Count == 7));
+            Assert.True(StandIn.Until(() => viewer.LiveCommentDataList.Count == 7));
             Assert.Equal("箱からの書き込み", viewer.LiveCommentDataList[6].Comment);
             Assert.True(viewer.LiveCommentDataList[6].IsAnonymity);
             form.Close();
@@ -97,13 +60,12 @@ namespace NiconamaCommentViewer.Tests
         {
             NiconamaComment arena = Connect("lv1");
             CookieContainer cc = arena.NicoCC;
-            NiconamaComment room = new NiconamaComment(ref cc, arena.LiveNum, false);
-            opened.Add(room);
+            NiconamaComment room = server.Keep(new NiconamaComment(ref cc, arena.LiveNum, false));
             Assert.True(room.GetComment(ref arena, RoomLabels.StandingA), room.StatusMsg);
             Assert.Equal("立ち見A列", room.PlayerStatus.User.RoomLabel);
             server.Input("lv1 アリーナへ");
             server.Input("lv1/A 立ち見Aへ");
-            Assert.True(Until(() => arena.LiveCommentDataList.Count == 7 && room.LiveCommentDataList.Count > 0));
+            Assert.True(StandIn.Until(() => arena.LiveCommentDataList.Count == 7 && room.LiveCommentDataList.Count > 0));
             Assert.Single(room.LiveCommentDataList);
             Assert.Equal("立ち見Aへ", room.LiveCommentDataList[0].Comment);
             Assert.Equal("アリーナへ", arena.LiveCommentDataList[6].Comment);
@@ -114,19 +76,11 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class LogOpenTests : IDisposable
     {
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-        public LogOpenTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
-        }
+        private readonly TempConfigHome config = new TempConfigHome();
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
-            if (Directory.Exists(configHome))
-                Directory.Delete(configHome, true);
+            config.Dispose();
         }
 
         [Fact]
@@ -140,8 +94,8 @@ namespace NiconamaCommentViewer.Tests
             written.LiveInfo.CommunityInfo.Level = "12";
             for (int i = 1; i <= 3; i++)
                 written.LiveCommentDataList.Add(new LiveCommentData { No = i.ToString(), UserId = "100" + i, Date = "1100", Comment = "c" + i });
-            Directory.CreateDirectory(configHome);
-            string path = Path.Combine(configHome, "ncvLog_lv1-アリーナ.xml");
+            Directory.CreateDirectory(config.Dir);
+            string path = Path.Combine(config.Dir, "ncvLog_lv1-アリーナ.xml");
             written.WriteLogFile(ref path);
 
             Form1 form = new Form1();
@@ -149,10 +103,10 @@ namespace NiconamaCommentViewer.Tests
             DataObject data = new DataObject(DataFormats.FileDrop, new string[] { path });
             typeof(Form1).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-            DataGridView dgv = MainWindowTests.Field<Control_CommentContainer>(form, "commentContainer").CommentDGV.DGV;
-            Assert.True(PostRoomTests.Until(() => dgv.Rows.Count == 3));
+            DataGridView dgv = StandIn.Grid(form);
+            Assert.True(StandIn.Until(() => dgv.Rows.Count == 3));
             Assert.Equal(new object[] { "3", "1003", "c3" }, new object[] { dgv.Rows[2].Cells[0].Value, dgv.Rows[2].Cells[1].Value, dgv.Rows[2].Cells[3].Value });
-            Assert.Equal("Lv.12", MainWindowTests.Field<Label>(form, "label_CommunityLevel").Text);
+            Assert.Equal("Lv.12", StandIn.Field<Label>(form, "label_CommunityLevel").Text);
             form.Close();
         }
     }

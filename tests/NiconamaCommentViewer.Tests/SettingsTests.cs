@@ -12,31 +12,24 @@ namespace NiconamaCommentViewer.Tests
     [Collection("settings folder")]
     public class SettingsTests : IDisposable
     {
-        private readonly string dir;
-
-        public SettingsTests()
-        {
-            dir = Path.Combine(Path.GetTempPath(), "ncvtest-" + Guid.NewGuid().ToString("N")) + "/";
-            AppSettingDir.SetSettingDirPath(dir);
-        }
+        private readonly TempSettingDir settings = new TempSettingDir();
 
         public void Dispose()
         {
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            settings.Dispose();
         }
 
         [Fact]
         public void AppSettingIsWrittenAndReadBack()
         {
-            AppSetting setting = AppSetting.ReadFile(dir);
+            AppSetting setting = AppSetting.ReadFile(settings.Dir);
             Assert.True(setting.IsDefaultBrowserUsed);
             setting.Form.MF_TopMost = false;
             setting.Form.MF_Size = new Size(800, 700);
             setting.DGV.NGShareLevel = NGShareLevels.Moderate;
-            setting.WriteFile(dir);
+            setting.WriteFile(settings.Dir);
 
-            AppSetting read = AppSetting.ReadFile(dir);
+            AppSetting read = AppSetting.ReadFile(settings.Dir);
             Assert.False(read.Form.MF_TopMost);
             Assert.Equal(new Size(800, 700), read.Form.MF_Size);
             Assert.Equal(NGShareLevels.Moderate, read.DGV.NGShareLevel);
