@@ -235,6 +235,7 @@ namespace NiconamaCommentViewer
                 Icon icon = Icon;  //フォームアイコン
                 form_UserSettingList = new Form_UserSettingList(ref icon, TopMost, ref nicoCookieList, ref userSetting, ref usRandomBgButtonImage, ref usDefaultBgButtonImage);  //ユーザー設定フォームオブジェクト生成
                 form_UserSettingList.Closed += new EventHandler(Form_UserSettingList_Closed);  //ユーザー設定フォームが閉じられた時
+                userIdsInUserSettingList = userSetting.UserDataList.ConvertAll(u => u.UserId);  //閉じた時に削除されたものを探す
                 form_UserSettingList.Show();  //フォーム表示
             }
         }
@@ -1490,7 +1491,11 @@ namespace NiconamaCommentViewer
             }
             commentDGV.AutoDgvScroll();
 
-            label_TotalCommentNum.Text = commentDataList.Count == 0 ? "0" : commentDataList[commentDataList.Count - 1].No;
+            // 総コメント数は接続した部屋の最後のコメント番号 (全部屋表示でも他の部屋の番号にしない)
+            int last = commentDataList.Count - 1;
+            while (last >= 0 && commentDataList[last].Thread != liveComment.PlayerStatus.MS.Thread)
+                last--;
+            label_TotalCommentNum.Text = last < 0 ? "0" : commentDataList[last].No;
             label_AllRoomTotalCommentNum.Text = commentDataList.Count.ToString();
 
             ReadOutComments();
@@ -1541,6 +1546,7 @@ namespace NiconamaCommentViewer
             {
                 string bufDisplaySub = string.Empty;
                 LiveCommentData commentData = commentDataList[i];
+                commentDGV.ShowCommentEvent_CommentDataAdditionalProcessing(ref commentData);  //受信時と同じく公式NGワードを調べる
                 commentDGV.AddDGV_CommentDataEditingProcessing(ref commentData, ref userId, ref bufDisplaySub, ref displayCommentSubstitution);
                 commentData = commentDataList[i];
                 commentDGV.InsertDGV_CommentData(i, ref commentData, ref userId);
@@ -2014,9 +2020,11 @@ namespace NiconamaCommentViewer
         }
 
 
+        private List<string> userIdsInUserSettingList;  //一覧を開いた時に登録のあったユーザー
+
         /// <summary>
         /// ユーザー設定一覧フォームが閉じられた時 一覧での編集・削除を全てのコメント欄に反映して保存する
-        /// (一覧には閉じるボタンしかない) 登録の無くなったユーザーの行はIDと既定の色に戻す
+        /// (一覧には閉じるボタンしかない) 一覧で登録を削除されたユーザーの行はIDと既定の色に戻す
         /// </summary>
         private void Form_UserSettingList_Closed(object sender, EventArgs e)
         {
@@ -2024,7 +2032,7 @@ namespace NiconamaCommentViewer
             {
                 UserSetting.UserData userData = new UserSetting.UserData();
                 userData.UserId = liveComment.CommnetUseres.CommnetUserDataList[i].CommentData.UserId;
-                if (userSetting.IndexOfUserID(ref userData.UserId, ref liveComment.PlayerStatus.Stream.DefaultCommunity) < 0)
+                if (userIdsInUserSettingList.Contains(userData.UserId) && userSetting.IndexOfUserID(ref userData.UserId, ref liveComment.PlayerStatus.Stream.DefaultCommunity) < 0)
                     ApplyUserSetting(ref userData, -1);
             }
             ApplyUserSettingList();

@@ -523,7 +523,10 @@ namespace NicoLibrary.NicoLiveComment
             lock (LiveCommentDataList_)
             {
                 if (LiveCommentDataList_.Count == 0)
+                {
+                    StatusMsg_ = "まだコメントを受信していません。";
                     return false;
+                }
                 oldest = LiveCommentDataList_[0];
             }
             int oldestNo = int.Parse(oldest.No);
@@ -552,7 +555,10 @@ namespace NicoLibrary.NicoLiveComment
                         foreach (XElement e in messages)
                         {
                             if (e.Name == "thread" && (string)e.Attribute("resultcode") != "0")
+                            {
+                                StatusMsg_ = "コメントサーバーが過去のコメントを返しませんでした。(" + (string)e.Attribute("resultcode") + ")";
                                 return false;
+                            }
                             if (e.Name != "chat")
                                 continue;
                             LiveCommentData d = ToCommentData(e);
@@ -570,14 +576,19 @@ namespace NicoLibrary.NicoLiveComment
             }
             catch (SocketException)
             {
+                StatusMsg_ = "コメントサーバーに接続できませんでした。";
                 return false;
             }
             catch (WebException)
             {
+                StatusMsg_ = "過去のコメントを取得するキーをもらえませんでした。";
                 return false;
             }
             if (older.Count == 0)
+            {
+                StatusMsg_ = "これより前のコメントはありません。";
                 return false;
+            }
             lock (LiveCommentDataList_)
                 LiveCommentDataList_.InsertRange(0, older);
             handler(this, new ShowCommentEventArgs(older));

@@ -28,7 +28,7 @@ namespace NicoLiveServer
     {
         public int No, Premium, Score;
         public long Vpos, Date;
-        public string Mail, UserId, Text;
+        public string Mail, UserId, Text, Locale = "jp";
     }
 
     /// <summary>One comment thread: the arena (offset 0) or Standing A–E (offsets 1–5).</summary>
@@ -123,7 +123,7 @@ namespace NicoLiveServer
                         No = b.Rooms[0].Chats.Count + 1, Date = date, Vpos = (date - b.StartTime) * 100,
                         Mail = (string)c.Attribute("mail") ?? "", UserId = (string)c.Attribute("user_id"),
                         Premium = (int?)c.Attribute("premium") ?? 0, Score = (int?)c.Attribute("score") ?? 0,
-                        Text = c.Value,
+                        Locale = (string)c.Attribute("locale") ?? "jp", Text = c.Value,
                     });
                 }
                 broadcasts[b.Number] = b;
@@ -240,7 +240,7 @@ namespace NicoLiveServer
             e.Add(new XAttribute("user_id", c.UserId));
             if (c.Premium != 0) e.Add(new XAttribute("premium", c.Premium));
             if (!IsDigits(c.UserId)) e.Add(new XAttribute("anonymity", 1));
-            e.Add(new XAttribute("locale", "jp"));
+            e.Add(new XAttribute("locale", c.Locale));
             if (c.Score != 0) e.Add(new XAttribute("score", c.Score));
             e.Add(c.Text);
             return Xml(e);

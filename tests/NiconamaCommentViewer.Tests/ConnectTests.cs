@@ -52,5 +52,25 @@ namespace NiconamaCommentViewer.Tests
             Assert.Equal("こんばんは", dgv.Rows[6].Cells[3].Value);
             form.Close();
         }
+
+        [Fact]
+        public void AllRoomsShowTheirCommentsAndTheTotalOfTheConnectedRoom()
+        {
+            AppSetting setting = AppSetting.ReadFile(AppSettingDir.DefaultPath);
+            setting.IsShowedAllRoomComments = true;
+            setting.WriteFile(AppSettingDir.DefaultPath);
+            Form1 form = new Form1("lv1", false);
+            form.Show();
+            DataGridView dgv = StandIn.Grid(form);
+            Assert.True(StandIn.Until(() => dgv.Rows.Count == 6));
+            server.Input("lv1 アリーナへ");
+            Assert.True(StandIn.Until(() => dgv.Rows.Count == 7));
+            server.Input("lv1/B 立ち見Bへ");
+            Assert.True(StandIn.Until(() => dgv.Rows.Count == 8));
+            Assert.Equal("立ち見Bへ", dgv.Rows[7].Cells[3].Value);
+            Assert.Equal("7", StandIn.Field<Label>(form, "label_TotalCommentNum").Text);
+            Assert.Equal("8", StandIn.Field<Label>(form, "label_AllRoomTotalCommentNum").Text);
+            form.Close();
+        }
     }
 }

@@ -159,6 +159,8 @@ namespace NiconamaCommentViewer.Tests
             us.WriteUserSettingFile();
             Start();
             Assert.Equal("二", Grid.Rows[1].Cells[1].Value);
+            server.Input("lv1 500 自分の書き込み");  //ログインした user 500 の行は自分の書き込みの名前と色
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 7, 15000));
 
             StandIn.Field<ToolStripMenuItem>(form, "tsmi_OpenUserSettingList").PerformClick();
             Form_UserSettingList list = StandIn.Field<Form_UserSettingList>(form, "form_UserSettingList");
@@ -167,6 +169,23 @@ namespace NiconamaCommentViewer.Tests
             StandIn.Find<Button>(list, "button_Close").PerformClick();
             Assert.Equal("1002", Grid.Rows[1].Cells[1].Value);
             Assert.True(Grid.Rows[1].DefaultCellStyle.BackColor.IsEmpty);
+            Assert.Equal(new AppSetting().MyComment.NickName, Grid.Rows[6].Cells[1].Value);  //登録の無いユーザーはそのまま
+            Assert.False(Grid.Rows[6].DefaultCellStyle.BackColor.IsEmpty);
+        }
+
+        [Fact]
+        public void WaybackCommentsAreMarkedByTheOfficialNGWordsAsLiveOnes()
+        {
+            server.Input("lv1 1002 これは禁止語です");
+            for (int i = 0; i < 100; i++)
+                server.Input("lv1 c" + i);
+            form = new Form1("lv1", false);
+            form.Show();
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 100, 15000));
+            StandIn.Field<ToolStripButton>(form, "tsButton_Wayback").PerformClick();
+            Assert.True(StandIn.Until(() => Grid.Rows.Count == 107, 15000));
+            Assert.Equal("これは禁止語です", Grid.Rows[6].Cells[3].Value);
+            Assert.True(((NicoLibrary.NicoLiveData.LiveCommentData)Grid.Rows[6].Tag).IsOfficialNGWord);
         }
 
         [Fact]
