@@ -269,12 +269,13 @@ namespace NiconamaCommentViewer
                 }
                 else if (reader.LocalName.Equals(xKeyName))
                 {
-                    // ReadElementContentAsInt throws if the element's text is not a valid integer.
-                    point.X = reader.ReadElementContentAsInt();
+                    // ReadString stops on the element's end tag, so the loop's Read does not skip the
+                    // next sibling. XmlConvert throws if the text is not a valid integer.
+                    point.X = XmlConvert.ToInt32(reader.ReadString());
                 }
                 else if (reader.LocalName.Equals(yKeyName))
                 {
-                    point.Y = reader.ReadElementContentAsInt();
+                    point.Y = XmlConvert.ToInt32(reader.ReadString());
                 }
             }
             return point;

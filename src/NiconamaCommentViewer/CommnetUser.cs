@@ -114,6 +114,7 @@ namespace NiconamaCommentViewer
             for (int i = 0; i < CommnetUserDataList_.Count; i++)
             {
                 CommnetUserDataList_[i].IndexOfFirstComment += _DelNum;
+                CommnetUserDataList_[i].IndexOfOldFirstComment += _DelNum;
 
             }
         }

@@ -56,7 +56,7 @@ namespace NiconamaCommentViewer
 
 				IsDrawSpliter = false;
 
-				toolTip_UI = new ToolTip();
+				toolTip_UI = new ToolTip(components);
 				toolTip_UI.InitialDelay = 300;
 				toolTip_UI.SetToolTip(cmb_SendCommentLocation, "表示位置");
 				toolTip_UI.SetToolTip(cmb_SendCommentSize, "文字サイズ");
@@ -881,7 +881,8 @@ namespace NiconamaCommentViewer
 			Control_CommentDGV.MessageShowingEventArgs messageArgs = null;
 			if (!result)
 			{
-				messageArgs = new Control_CommentDGV.MessageShowingEventArgs(liveComment.WrittenComment.StatusMsg);
+				// The send went through the first room's connection in all-rooms mode, so its reason is read there.
+				messageArgs = new Control_CommentDGV.MessageShowingEventArgs((appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.StatusMsg);
 				OnMessageShowing(messageArgs);
 			}
 
@@ -902,7 +903,7 @@ namespace NiconamaCommentViewer
 			else if (e.Status == "4")
 			{
 				// 連続投稿でエラーになる場合、コメントを送りなおす
-				if (liveComment.WrittenComment.IsRepeat && liveComment.SentCommentRepeatCount < 1)
+				if ((appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.IsRepeat && liveComment.SentCommentRepeatCount < 1)
 				{
 					if (appSetting.IsShowedAllRoomComments){
 						lc_AllRoomsList[0].SendComment(lc_AllRoomsList[0].WrittenComment, true);
@@ -955,7 +956,8 @@ namespace NiconamaCommentViewer
 		{
 			// The last written comment is put back into the input box so the user can edit and
 			// resend it after the error, since the click handler has already cleared the box.
-			tb_SendComment.Text = liveComment.WrittenComment.Comment;
+			// In all-rooms mode it was written through the first room's connection.
+			tb_SendComment.Text = (appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.Comment;
 			MessageBox.Show(message, "コメント送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 		private delegate void ShowMessageBoxDelegate(string message);
@@ -998,6 +1000,7 @@ namespace NiconamaCommentViewer
 
 					brushLeft?.Dispose();
 					brushTop?.Dispose();
+					g.Dispose();
 
 					IsDrawSpliter = true;
 				}

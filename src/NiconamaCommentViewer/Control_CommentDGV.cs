@@ -950,7 +950,9 @@ namespace NiconamaCommentViewer
             }
 
             Form_UserSetting form = new Form_UserSetting(status, ref userData, communityType, ref communityNum, ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
-            if (form.ShowDialog(this) != DialogResult.OK)
+            DialogResult result = form.ShowDialog(this);
+            form.Dispose();
+            if (result != DialogResult.OK)
                 return;
             if (userData.BGColor == Color.Empty && userData.NickName == string.Empty)
             {

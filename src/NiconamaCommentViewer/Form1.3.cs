@@ -430,6 +430,7 @@ namespace NiconamaCommentViewer
             AppSetting.LoginUserSetting loginUser = appSetting.LoginUser;  //ログインユーザー設定
             form_SelectUser = new Form_SelectUser(ref loginUser, ref nicoCookieList, ref nickname);  //クッキー取得ユーザー選択フォームオブジェクト生成
             form_SelectUser.ShowDialog(this);  //クッキー取得ユーザー選択フォーム表示
+            form_SelectUser.Dispose();  //解放
         }
         #endregion
 
@@ -473,6 +474,7 @@ namespace NiconamaCommentViewer
             Form_VersionInfo form_VersionInfo = null;  //バージョン情報フォーム
             form_VersionInfo = new Form_VersionInfo();  //バージョン情報フォームオブジェクト生成
             form_VersionInfo.ShowDialog(this);  //バージョン情報フォーム表示
+            form_VersionInfo.Dispose();  //解放
         }
         #endregion
         
@@ -545,6 +547,8 @@ namespace NiconamaCommentViewer
                             }
                         }
                     }
+                    else if (liveComment.LiveCommentDataList[rowsIndex].IsNGUser && liveComment.LiveCommentDataList[rowsIndex].UserId.Equals(ids))  //NGコメントでも隠れている場合は、NGユーザーの印だけ外す
+                        liveComment.LiveCommentDataList[rowsIndex].IsNGUser = false;
                 }
                 for (roomIndex = 0; roomIndex < form_OtherRoomsList.Count; roomIndex++)  //開かれている部屋数分ループ
                 {
@@ -600,10 +604,10 @@ namespace NiconamaCommentViewer
                             //ID付きコメント表示制限に該当しない場合
                             if (!appSetting.DGV.HideIdComment || (appSetting.DGV.HideIdComment && liveComment.LiveCommentDataList[rowsIndex].IsAnonymity))
                             {
-                                // Plain entries match as a substring of the displayed comment
-                                // cell. Regex entries are matched against the raw comment text
-                                // with the entry as the pattern.
-                                if (!isRegexNGComment && commentContainer.CommentDGV.DGV.Rows[rowsIndex].Cells[3].Value.ToString().Contains(comment) || isRegexNGComment && Regex.IsMatch(liveComment.LiveCommentDataList[rowsIndex].Comment, comment))
+                                // Plain entries match as a substring of the raw comment text, as
+                                // the NG check that hid it did (the displayed cell may be
+                                // substituted). Regex entries use the entry as the pattern.
+                                if (!isRegexNGComment && liveComment.LiveCommentDataList[rowsIndex].Comment.Contains(comment) || isRegexNGComment && Regex.IsMatch(liveComment.LiveCommentDataList[rowsIndex].Comment, comment))
                                 {
                                     commentContainer.CommentDGV.DGV.Rows[rowsIndex].Visible = true;  //行表示
                                     // The flag is cleared so that the NG pass does not hide the
@@ -788,6 +792,7 @@ namespace NiconamaCommentViewer
                 rect.Width = 9;
                 rect.Height = 6;
                 g.DrawImageUnscaledAndClipped(panel_UpperFolder.BackgroundImage, rect);  //図形描画
+                g.Dispose();  //解放
 
                 commentContainer.IsDrawSpliter = true;  //境界位置線の描画をした
             }
@@ -2433,7 +2438,9 @@ namespace NiconamaCommentViewer
             string communityNum = liveComment == null ? string.Empty : liveComment.PlayerStatus.Stream.DefaultCommunity;
             string remarks = liveComment == null ? string.Empty : liveComment.LiveInfo.CommunityInfo.Title;
             Form_Option form_Option = new Form_Option(ref newSetting, ref communityNum, ref remarks, ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
-            if (form_Option.ShowDialog(this) != DialogResult.OK)
+            DialogResult result = form_Option.ShowDialog(this);
+            form_Option.Dispose();
+            if (result != DialogResult.OK)
                 return;
 
             // The grids, rooms and container hold this same AppSetting object, so the edited

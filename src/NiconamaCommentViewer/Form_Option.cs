@@ -2133,6 +2133,7 @@ namespace NiconamaCommentViewer
             // constructor.
             fafp = new Form_AnonymousWritingForCommunity(ref anonymousWritingForCommunityList, ref this.communityNum , ref this.remarks);
             fafp.ShowDialog(this);
+            fafp.Dispose();
         }
 
         private void cb_MyComment_CheckedChanged(object sender, EventArgs e)
@@ -2365,8 +2366,8 @@ namespace NiconamaCommentViewer
 
             if (!this.cb_IsDefaultBrowserUsed.Checked)
             {
-                // EndsWith(string) is case-sensitive, so "C:\Tools\Browser.EXE" fails this check.
-                if (!this.tb_BrowserPath.Text.EndsWith(".exe"))
+                // The extension is compared without case, so "C:\Tools\Browser.EXE" passes.
+                if (!this.tb_BrowserPath.Text.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("指定されたアプリケーションファイルは実行ファイルではありません。", "ブラウザ指定エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -2475,7 +2476,7 @@ namespace NiconamaCommentViewer
                     appPath = this.tb_BouyomityanAppPath.Text;
                 }
 
-                if (!appPath.EndsWith(".exe"))
+                if (!appPath.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("指定されたアプリケーションファイルは実行ファイルではありません。", "コメント読み上げアプリケーション指定エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

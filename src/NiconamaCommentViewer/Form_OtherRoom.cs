@@ -444,9 +444,9 @@ namespace NiconamaCommentViewer
                 // hidden by user stays hidden.
                 if (liveComment.LiveCommentDataList[i].IsNGComment && !liveComment.LiveCommentDataList[i].IsNGUser)
                 {
-                    // The plain match checks the displayed text in cell 3, which may differ from
-                    // the raw comment after substitution. The regex match checks the raw comment.
-                    if ((!isRegex && commentDGV.DGV.Rows[i].Cells[3].Value.ToString().Contains(word)) ||
+                    // Both matches check the raw comment, as the NG check that hid it did, not the
+                    // displayed text, which may differ after substitution.
+                    if ((!isRegex && liveComment.LiveCommentDataList[i].Comment.Contains(word)) ||
                         (isRegex && Regex.IsMatch(((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment, word)))
                     {
                         commentDGV.DGV.Rows[i].Visible = true;
@@ -480,11 +480,11 @@ namespace NiconamaCommentViewer
         {
             for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
-                // A user's comments are shown again only if no NG word also hides them.
-                if (liveComment.LiveCommentDataList[i].IsNGUser && !liveComment.LiveCommentDataList[i].IsNGComment &&
-                    liveComment.LiveCommentDataList[i].UserId.Equals(userId))
+                // A user's comments are shown again only if no NG word also hides them; the user NG
+                // mark is cleared either way, so removing that word later shows them.
+                if (liveComment.LiveCommentDataList[i].IsNGUser && liveComment.LiveCommentDataList[i].UserId.Equals(userId))
                 {
-                    commentDGV.DGV.Rows[i].Visible = true;
+                    commentDGV.DGV.Rows[i].Visible = !liveComment.LiveCommentDataList[i].IsNGComment;
                     liveComment.LiveCommentDataList[i].IsNGUser = false;
                 }
             }

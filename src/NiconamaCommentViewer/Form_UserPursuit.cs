@@ -500,7 +500,9 @@ namespace NiconamaCommentViewer {
                                              ref communityNum,
                                              ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
 
-            if (f_edm.ShowDialog(this) == DialogResult.OK) {
+            DialogResult result = f_edm.ShowDialog(this);
+            f_edm.Dispose();
+            if (result == DialogResult.OK) {
                 if (userData.BGColor != Color.Empty) {
                     label_BGColor.Text = string.Empty;
                 }
@@ -1190,6 +1192,7 @@ namespace NiconamaCommentViewer {
                 gra.DrawLine(p, pnt.X, 0, pnt.X, dataGridView1.Height);
 
                 p.Dispose();
+                gra.Dispose();
             }
         }
         #endregion

@@ -440,7 +440,9 @@ namespace NiconamaCommentViewer {
 			checkBox_IsReadOut.Checked = userData.IsReadOut;
 
 
-			toolTip_UI = new ToolTip();
+			// The tooltip goes into components, so Dispose releases it with the form.
+			components = new System.ComponentModel.Container();
+			toolTip_UI = new ToolTip(components);
 			toolTip_UI.InitialDelay = 300;
 			toolTip_UI.SetToolTip(this.button_RandomSelectColor, "ランダムで色を取得する");
 			toolTip_UI.SetToolTip(this.button_DefaultBGColor, "デフォルト背景色に戻す");

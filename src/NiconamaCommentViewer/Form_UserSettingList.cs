@@ -336,7 +336,9 @@ namespace NiconamaCommentViewer
                 type = NicoScraper.CommunityType.Channel;
 
             Form_UserSetting form_UserSetting = new Form_UserSetting(UserSettingStatus.Edit, ref userData, type, ref communityNum, ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
-            if (form_UserSetting.ShowDialog(this) == DialogResult.OK)
+            DialogResult result = form_UserSetting.ShowDialog(this);
+            form_UserSetting.Dispose();
+            if (result == DialogResult.OK)
             {
                 userSetting.EditUserSetting(userData.BGColor, ref userData.NickName, ref userData.UserId, index);  //ファイルに書き込む
                 ShowUserSettingList();

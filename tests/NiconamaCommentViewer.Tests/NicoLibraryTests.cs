@@ -134,6 +134,9 @@ namespace NiconamaCommentViewer.Tests
             Assert.Equal("12", nc.LiveInfo.CommunityInfo.Level);
             Assert.Equal("345", nc.LiveInfo.CommunityInfo.ParticipationMembersNum);
             Assert.Equal(CommunityType.Community, nc.LiveInfo.CommunityInfo.Type);
+            nc.LiveInfo.CommunityInfo.Num = "99";  //見つからないコミュニティは、前に取れた情報ではなく今回の結果で伝える
+            Assert.False(nc.GetCommunityInfo());
+            Assert.Equal("コミュニティが見つかりませんでした。", nc.LiveInfo.CommunityInfo.StatusMsg);
             Assert.Equal(16, new NicoExtractCommunityPage(ref cc, "1").GetCommunityIcon().Width);
             NicoExtractCommunityPage unknown = new NicoExtractCommunityPage(ref cc, "99");
             Assert.False(unknown.GetCommunityInfo());

@@ -27,13 +27,10 @@ namespace NiconamaCommentViewer.Tests
             return server.Connect(new NiconamaComment(ref cc, lv, false));
         }
 
-        [Fact]
-        public void PostFromTheCommentBoxReachesAnotherViewerAs184()
+        /// <summary>コメント欄をフォームに置いて接続を渡す</summary>
+        private static Control_CommentContainer ShowContainer(NiconamaComment liveComment, AppSetting appSetting, List<NiconamaComment> rooms)
         {
-            NiconamaComment poster = Connect("lv1"), viewer = Connect("lv1");
-            AppSetting appSetting = new AppSetting();
             UserSetting userSetting = new UserSetting();
-            List<NiconamaComment> rooms = new List<NiconamaComment>();
             CommentSubstitution substitution = new CommentSubstitution(CommentSubstitution.SubstitutionMode.WritingSubstitution);
             NamaAlertClient alert = null;
             Image image = new Bitmap(90, 60);
@@ -41,18 +38,66 @@ namespace NiconamaCommentViewer.Tests
             Form form = new Form();
             form.Controls.Add(container);
             form.Show();
-            container.SetNiconamaComment(ref poster);
+            container.SetNiconamaComment(ref liveComment);
             container.SetCommentOptionStatus();
             container.SetCommentSendingControlStatus();
+            return container;
+        }
 
+        /// <summary>書き込み欄に入れて書き込みボタンを押す</summary>
+        private static TextBox Post(Control_CommentContainer container, string text)
+        {
             TextBox box = (TextBox)container.Controls.Find("tb_SendComment", true)[0];
-            box.Text = "箱からの書き込み";
+            box.Text = text;
             box.Focus();
             container.GetActiveButton().PerformClick();
+            return box;
+        }
+
+        [Fact]
+        public void PostFromTheCommentBoxReachesAnotherViewerAs184()
+        {
+            NiconamaComment poster = Connect("lv1"), viewer = Connect("lv1");
+            Control_CommentContainer container = ShowContainer(poster, new AppSetting(), new List<NiconamaComment>());
+            Post(container, "箱からの書き込み");
             Assert.True(StandIn.Until(() => viewer.LiveCommentDataList.Count == 7));
             Assert.Equal("箱からの書き込み", viewer.LiveCommentDataList[6].Comment);
             Assert.True(viewer.LiveCommentDataList[6].IsAnonymity);
-            form.Close();
+            container.FindForm().Close();
+        }
+
+        [Fact]
+        public void RefusedPostInAllRoomsPutsTheTypedTextBackInTheBox()
+        {
+            NiconamaComment arena = Connect("lv1");
+            CookieContainer cc = arena.NicoCC;
+            NiconamaComment allRooms = new NiconamaComment(ref cc, "lv1");
+            allRooms.InitializeForAllRooms(ref arena);
+            AppSetting appSetting = new AppSetting();
+            appSetting.IsShowedAllRoomComments = true;
+            Control_CommentContainer container = ShowContainer(allRooms, appSetting, new List<NiconamaComment> { arena });
+            Post(container, "二度書き");
+            Assert.True(StandIn.Until(() => arena.LiveCommentDataList.Count == 7));
+
+            // 同じ書き込みを続けると断られる (status 1)。エラーの表示はタイマーで閉じる
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        open.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            TextBox box = Post(container, "二度書き");
+            Assert.True(StandIn.Until(() => box.Text == "二度書き"));
+            timer.Stop();
+            container.FindForm().Close();
         }
 
         [Fact]
