@@ -21,6 +21,12 @@ namespace NiconamaCommentViewer
 		private Control_CommentDGV commentDGV;
 		private NiconamaComment liveComment;
 		private List<NiconamaComment> lc_AllRoomsList;
+
+		/// <summary>書き込みに使う接続 (全部屋表示では最初の部屋の接続)</summary>
+		private NiconamaComment SendingComment
+		{
+			get { return appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment; }
+		}
 		
 		public bool IsDrawSpliter;
 		
@@ -881,8 +887,7 @@ namespace NiconamaCommentViewer
 			Control_CommentDGV.MessageShowingEventArgs messageArgs = null;
 			if (!result)
 			{
-				// The send went through the first room's connection in all-rooms mode, so its reason is read there.
-				messageArgs = new Control_CommentDGV.MessageShowingEventArgs((appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.StatusMsg);
+				messageArgs = new Control_CommentDGV.MessageShowingEventArgs(SendingComment.WrittenComment.StatusMsg);
 				OnMessageShowing(messageArgs);
 			}
 
@@ -903,7 +908,7 @@ namespace NiconamaCommentViewer
 			else if (e.Status == "4")
 			{
 				// 連続投稿でエラーになる場合、コメントを送りなおす
-				if ((appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.IsRepeat && liveComment.SentCommentRepeatCount < 1)
+				if (SendingComment.WrittenComment.IsRepeat && liveComment.SentCommentRepeatCount < 1)
 				{
 					if (appSetting.IsShowedAllRoomComments){
 						lc_AllRoomsList[0].SendComment(lc_AllRoomsList[0].WrittenComment, true);
@@ -956,8 +961,7 @@ namespace NiconamaCommentViewer
 		{
 			// The last written comment is put back into the input box so the user can edit and
 			// resend it after the error, since the click handler has already cleared the box.
-			// In all-rooms mode it was written through the first room's connection.
-			tb_SendComment.Text = (appSetting.IsShowedAllRoomComments ? lc_AllRoomsList[0] : liveComment).WrittenComment.Comment;
+			tb_SendComment.Text = SendingComment.WrittenComment.Comment;
 			MessageBox.Show(message, "コメント送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 		private delegate void ShowMessageBoxDelegate(string message);
