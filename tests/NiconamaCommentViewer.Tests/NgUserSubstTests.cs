@@ -123,23 +123,13 @@ namespace NiconamaCommentViewer.Tests
         public void UserSettingFromTheGridNamesAllTheUsersRowsAndSurvivesARestart()
         {
             Start();
-            // ユーザー設定画面はモーダルなので、開いている間に動くタイマーで名前と色を入れてOKを押す
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
+            // ユーザー設定画面が開いたら名前と色を入れてOKを押す
+            StandIn.WhenOpen(open => open is Form_UserSetting, open =>
             {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (!(open is Form_UserSetting))
-                        continue;
-                    timer.Stop();
-                    open.Controls.Find("textBox_NickName", true)[0].Text = "テスト";
-                    StandIn.Find<Button>(open, "button_RandomSelectColor").PerformClick();
-                    StandIn.Find<Button>(open, "button_OK").PerformClick();
-                    return;
-                }
-            };
-            timer.Start();
+                open.Controls.Find("textBox_NickName", true)[0].Text = "テスト";
+                StandIn.Find<Button>(open, "button_RandomSelectColor").PerformClick();
+                StandIn.Find<Button>(open, "button_OK").PerformClick();
+            });
             RowMenu(0, "ユーザー設定...");
             Assert.Equal(new object[] { "テスト", "1002", "テスト" }, new[] { Grid.Rows[0].Cells[1].Value, Grid.Rows[1].Cells[1].Value, Grid.Rows[4].Cells[1].Value });
             System.Drawing.Color colour = Grid.Rows[4].DefaultCellStyle.BackColor;

@@ -79,24 +79,10 @@ namespace NiconamaCommentViewer.Tests
             Post(container, "二度書き");
             Assert.True(StandIn.Until(() => arena.LiveCommentDataList.Count == 7));
 
-            // 同じ書き込みを続けると断られる (status 1)。エラーの表示はタイマーで閉じる
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open.GetType().Name == "MessageBoxForm")
-                    {
-                        open.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
+            // 同じ書き込みを続けると断られる (status 1)。エラーの表示は開いたら閉じる
+            StandIn.WhenOpen(open => open.GetType().Name == "MessageBoxForm", open => open.Close());
             TextBox box = Post(container, "二度書き");
             Assert.True(StandIn.Until(() => box.Text == "二度書き"));
-            timer.Stop();
             container.FindForm().Close();
         }
 

@@ -84,6 +84,25 @@ namespace NiconamaCommentViewer.Tests
             return true;
         }
 
+        /// <summary>モーダルの画面は開いている間だけ触れる: タイマーで待ち、match に合う画面が開いたら一度だけ act する</summary>
+        internal static void WhenOpen(Func<Form, bool> match, Action<Form> act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!match(open))
+                        continue;
+                    timer.Stop();
+                    act(open);
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
         internal static T Field<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
