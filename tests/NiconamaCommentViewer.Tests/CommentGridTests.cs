@@ -30,12 +30,10 @@ namespace NiconamaCommentViewer.Tests
             liveComment.PlayerStatus.Stream.StartTime = "1000";
             liveComment.PlayerStatus.Stream.DefaultCommunity = "co1";
 
-            AppSetting a = appSetting;
-            UserSetting u = userSetting;
             List<NiconamaComment> rooms = null;
             NamaAlertClient alert = null;
             Image image = new Bitmap(90, 60);
-            grid = new Control_CommentDGV(DgvControlType.Main, ref a, ref u, ref rooms, ref alert, ref image, ref image, ref image);
+            grid = new Control_CommentDGV(DgvControlType.Main, ref appSetting, ref userSetting, ref rooms, ref alert, ref image, ref image, ref image);
             grid.SetNiconamaComment(ref liveComment);
         }
 
