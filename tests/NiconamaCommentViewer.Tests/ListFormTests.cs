@@ -61,8 +61,8 @@ namespace NiconamaCommentViewer.Tests
             us.UserDataList.Add(new UserSetting.UserData { UserId = "1002", NickName = "二", BGColor = Color.Pink, RegisterTime = "1300000000" });
             Icon icon = SystemIcons.Application;
             List<Cookie> cookies = new List<Cookie>();
-            Image random = null, deflt = null;
-            Form_UserSettingList form = new Form_UserSettingList(ref icon, false, ref cookies, ref us, ref random, ref deflt);
+            Image randomBgImage = null, defaultBgImage = null;
+            Form_UserSettingList form = new Form_UserSettingList(ref icon, false, ref cookies, ref us, ref randomBgImage, ref defaultBgImage);
             form.Show();
 
             StandIn.Find<DataGridView>(form, "dgv_UserSetting").Rows[0].Selected = true;
