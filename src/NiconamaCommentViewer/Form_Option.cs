@@ -2126,14 +2126,14 @@ namespace NiconamaCommentViewer
 
         private void button_AnonymousWritingForCommunity_Click(object sender, EventArgs e)
         {
-            Form_AnonymousWritingForCommunity fafp = null;
+            Form_AnonymousWritingForCommunity dialog = null;
 
             // The list is passed by ref, so whatever the dialog leaves in the field, changed or
             // replaced, is what OK saves. communityNum and remarks are the values captured in the
             // constructor.
-            fafp = new Form_AnonymousWritingForCommunity(ref anonymousWritingForCommunityList, ref this.communityNum , ref this.remarks);
-            fafp.ShowDialog(this);
-            fafp.Dispose();
+            dialog = new Form_AnonymousWritingForCommunity(ref anonymousWritingForCommunityList, ref this.communityNum , ref this.remarks);
+            dialog.ShowDialog(this);
+            dialog.Dispose();
         }
 
         private void cb_MyComment_CheckedChanged(object sender, EventArgs e)
