@@ -70,8 +70,7 @@ namespace NiconamaCommentViewer
         {
             // Point and Size values copy by value, and strings are immutable, so those members are
             // independent of the source.
-            AppSetting ret = null;
-            ret = new AppSetting();
+            AppSetting ret = new AppSetting();
 
             ret.CommentLogDir = obj.CommentLogDir;
             ret.SettingDir = obj.SettingDir;
@@ -188,8 +187,7 @@ namespace NiconamaCommentViewer
         /// </summary>
         public static AppSettingInPlugin CopyForPlugin(ref AppSetting obj)
         {
-            AppSettingInPlugin ret = null;
-            ret = new AppSettingInPlugin();
+            AppSettingInPlugin ret = new AppSettingInPlugin();
             
             // The plug-in copy holds the comment font at its top level, not under a DGV section.
             ret.CommentFont = obj.DGV.CommentFont;
