@@ -51,9 +51,8 @@ namespace NiconamaCommentViewer
         {
             get
             {
-                string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) +
+                return System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) +
                     @"\posite-c\NiconamaCommentViewer\";
-                return path;
             }
         }
 
@@ -65,8 +64,7 @@ namespace NiconamaCommentViewer
         {
             get
             {
-                string path = DefaultPath + @"CommentLog\";
-                return path;
+                return DefaultPath + @"CommentLog\";
             }
         }
 
