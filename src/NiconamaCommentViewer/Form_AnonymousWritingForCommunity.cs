@@ -327,9 +327,7 @@ namespace NiconamaCommentViewer
         // 空白領域クリックで選択解除
         private void dgv_AnonSetting_MouseDown(object sender, MouseEventArgs e)
         {
-            DataGridView.HitTestInfo hitTest = null;
-
-            hitTest = this.dgv_AnonSetting.HitTest(e.X, e.Y);
+            DataGridView.HitTestInfo hitTest = this.dgv_AnonSetting.HitTest(e.X, e.Y);
 
             if (hitTest.Type == DataGridViewHitTestType.None)
             {
@@ -386,7 +384,7 @@ namespace NiconamaCommentViewer
             // new contents after OK, while Cancel leaves it untouched.
             this.anonymousWritingForCommunityList.Clear();
 
-            AnonymousWritingForCommunity buff = null;
+            AnonymousWritingForCommunity entry = null;
 
             // dgvの行数 - 1は新規行を除いた行数
             for (int row = 0; row < this.dgv_AnonSetting.Rows.Count - 1; row++)
@@ -397,19 +395,19 @@ namespace NiconamaCommentViewer
                     continue;
                 }
 
-                buff = new AnonymousWritingForCommunity();
-                buff.CommunityNumber = this.dgv_AnonSetting.Rows[row].Cells[0].Value.ToString();
+                entry = new AnonymousWritingForCommunity();
+                entry.CommunityNumber = this.dgv_AnonSetting.Rows[row].Cells[0].Value.ToString();
 
                 // An empty remarks cell leaves Remarks at its default value.
                 if (this.dgv_AnonSetting.Rows[row].Cells[1].Value != null)
                 {
-                    buff.Remarks = this.dgv_AnonSetting.Rows[row].Cells[1].Value.ToString();
+                    entry.Remarks = this.dgv_AnonSetting.Rows[row].Cells[1].Value.ToString();
                 }
 
                 // A row typed into the new-row line without ticking the box has a null flag, which
                 // is saved as false; any other value must be a bool.
-                buff.State = this.dgv_AnonSetting.Rows[row].Cells[2].Value != null ? (bool)this.dgv_AnonSetting.Rows[row].Cells[2].Value : false;
-                this.anonymousWritingForCommunityList.Add(buff);
+                entry.State = this.dgv_AnonSetting.Rows[row].Cells[2].Value != null ? (bool)this.dgv_AnonSetting.Rows[row].Cells[2].Value : false;
+                this.anonymousWritingForCommunityList.Add(entry);
             }
 
             this.DialogResult = DialogResult.OK;
