@@ -1891,11 +1891,11 @@ namespace NiconamaCommentViewer
 
             if (UpLinePen != null)
             {
-                ((IDisposable)UpLinePen).Dispose();
+                UpLinePen.Dispose();
             }
             if (DownLinePen != null)
             {
-                ((IDisposable)DownLinePen).Dispose();
+                DownLinePen.Dispose();
             }
         }
 
@@ -2029,11 +2029,11 @@ namespace NiconamaCommentViewer
 
             if (UpLinePen != null)
             {
-                ((IDisposable)UpLinePen).Dispose();
+                UpLinePen.Dispose();
             }
             if (DownLinePen != null)
             {
-                ((IDisposable)DownLinePen).Dispose();
+                DownLinePen.Dispose();
             }
         }
 
@@ -2094,9 +2094,7 @@ namespace NiconamaCommentViewer
         /// </summary>
         private void button_DefaultColor_Click(object sender, EventArgs e)
         {
-            AppSetting.DGVColorSetting dgvc = null;
-
-            dgvc = new AppSetting.DGVColorSetting();
+            AppSetting.DGVColorSetting dgvc = new AppSetting.DGVColorSetting();
 
             this.label_BGColor.BackColor = System.Drawing.Color.FromArgb(dgvc.BGColor);
             this.label_InterlinearGridColor.BackColor = System.Drawing.Color.FromArgb(dgvc.InterlinearGridColor);
@@ -2113,9 +2111,7 @@ namespace NiconamaCommentViewer
         /// </summary>
         private void button_AllRoomDefaultColor_Click(object sender, EventArgs e)
         {
-            AppSetting.DGVColorSetting dgvc = null;
-
-            dgvc = new AppSetting.DGVColorSetting();
+            AppSetting.DGVColorSetting dgvc = new AppSetting.DGVColorSetting();
 
             this.label_AllRoomNumForeColor.BackColor = System.Drawing.Color.FromArgb(dgvc.AllRoomNumForeColor);
             this.label_Arena_NumBGColor.BackColor = System.Drawing.Color.FromArgb(dgvc.Arena_NumBGColor);
@@ -2153,14 +2149,12 @@ namespace NiconamaCommentViewer
         {
             // The random colour is based on the saved normal text colour in appSetting, not the
             // colour currently shown in label_NormalForeColor.
-            Color color = UserSetting.GetRandomBackColor(this.appSetting.DGVColor.NormalForeColor);
-            this.label_MyCommentBGColor.BackColor = color;
+            this.label_MyCommentBGColor.BackColor = UserSetting.GetRandomBackColor(this.appSetting.DGVColor.NormalForeColor);
         }
 
         private void button_DefaultBGColor_Click(object sender, EventArgs e)
         {
-            Color defBGColor = Color.GhostWhite;
-            this.label_MyCommentBGColor.BackColor = defBGColor;
+            this.label_MyCommentBGColor.BackColor = Color.GhostWhite;
         }
 
         private void cb_BroadcasterName_CheckedChanged(object sender, EventArgs e)
@@ -2174,12 +2168,9 @@ namespace NiconamaCommentViewer
         /// </summary>
         private void label_ColorDialogSwitch_MouseClick(object sender, MouseEventArgs e)
         {
-            Label control = null;
+            Label control = (Label)sender;
 
-            control = (Label)sender;
-
-            System.Drawing.Color controlColor = control.BackColor;
-            this.colorDialog1.Color = controlColor;
+            this.colorDialog1.Color = control.BackColor;
 
             // Only a left click opens the dialog. The colour preset above happens for any button.
             if (e.Button == MouseButtons.Left)
@@ -2188,8 +2179,7 @@ namespace NiconamaCommentViewer
                 {
                     // Clears any text on the swatch so only the colour shows.
                     control.Text = string.Empty;
-                    System.Drawing.Color color = this.colorDialog1.Color;
-                    control.BackColor = color;
+                    control.BackColor = this.colorDialog1.Color;
                 }
             }
         }
@@ -2230,11 +2220,11 @@ namespace NiconamaCommentViewer
 
             if (UpLinePen != null)
             {
-                ((IDisposable)UpLinePen).Dispose();
+                UpLinePen.Dispose();
             }
             if (DownLinePen != null)
             {
-                ((IDisposable)DownLinePen).Dispose();
+                DownLinePen.Dispose();
             }
         }
 
@@ -2399,8 +2389,7 @@ namespace NiconamaCommentViewer
             this.appSetting.IsShowedAllRoomComments = this.cb_ShowedAllRoomComments.Checked;
             this.appSetting.IsSavedOneFile = this.cb_IsSavedOneFile.Checked;
             // Truncated to int; the control's range keeps it between 1 and 4320.
-            decimal nud = this.nud_ActiveCount.Value;
-            this.appSetting.ActiveCountInterval = (int)nud;
+            this.appSetting.ActiveCountInterval = (int)this.nud_ActiveCount.Value;
             // An empty label means no font was loaded or picked, and the saved value is left as it
             // was.
             if (this.label_ChangeFont.Text != string.Empty)
@@ -2504,8 +2493,7 @@ namespace NiconamaCommentViewer
             this.appSetting.ReadingOut.IsNicknameReadOut = this.cb_ReadingOutNickname.Checked;
             this.appSetting.ReadingOut.IsReadingOutRestricted = this.cb_ReadingOutLimitation.Checked;
             // The control's range keeps it between 1 and 1024.
-            decimal dec = this.nud_ReadingOutLimitationNum.Value;
-            this.appSetting.ReadingOut.LimitationNum = (int)dec;
+            this.appSetting.ReadingOut.LimitationNum = (int)this.nud_ReadingOutLimitationNum.Value;
             this.appSetting.ReadingOut.PostString = this.tb_PostString.Text;
             this.appSetting.ReadingOut.ReplaceEmptyRegex = this.tb_ReplaceEmptyRegex.Text;
             if (this.cmb_NGShare.SelectedIndex == 1)
