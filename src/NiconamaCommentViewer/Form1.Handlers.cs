@@ -1144,7 +1144,7 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// コンポーネント以外の後片付け 棒読みちゃんの通信路を閉じる
         /// </summary>
-        private void ot()
+        private void DisposeBouyomiChan()
         {
             if (bouyomiChan != null)
                 bouyomiChan.Dispose();

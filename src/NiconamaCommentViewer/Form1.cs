@@ -250,7 +250,7 @@ namespace NiconamaCommentViewer
             if (components != null)
                 components.Dispose();
 
-            ot();
+            DisposeBouyomiChan();
         }
     }
 }
