@@ -514,13 +514,13 @@ namespace NiconamaCommentViewer
         void tsmi_DeleteNGUser_Click(object sender, EventArgs e)  //選択NGユーザーID 削除クリック時
         {
             int rowsIndex, selectedIndex, roomIndex;  //配列参照用
-            string ids = null;  //ユーザーID
+            string userId = null;  //ユーザーID
 
             int selectedCount = dgv_NGUser.SelectedRows.Count;
             //複数行選択されていた場合は、まとめてNG解除
             for (selectedIndex = selectedCount - 1; selectedIndex >= 0; selectedIndex--)  //選択行数分ループ
             {
-                ids = dgv_NGUser.SelectedRows[selectedIndex].Cells[0].Value.ToString();  //ユーザーIDセル値変換
+                userId = dgv_NGUser.SelectedRows[selectedIndex].Cells[0].Value.ToString();  //ユーザーIDセル値変換
                 //NG状態表示クリア
                 for (rowsIndex = 0; rowsIndex < commentContainer.CommentDGV.DGV.Rows.Count; rowsIndex++)  //DGV行数分ループ
                 {
@@ -537,7 +537,7 @@ namespace NiconamaCommentViewer
                                 // A row is unhidden only when it was hidden solely by user NG,
                                 // still passes the current visibility filters, and belongs to this
                                 // user.
-                                if (liveComment.LiveCommentDataList[rowsIndex].UserId.Equals(ids))  //対象行のユーザーIDが選択ユーザーIDと一致した場合
+                                if (liveComment.LiveCommentDataList[rowsIndex].UserId.Equals(userId))  //対象行のユーザーIDが選択ユーザーIDと一致した場合
                                 {
                                     commentContainer.CommentDGV.DGV.Rows[rowsIndex].Visible = true;  //行表示
                                     // The flag is cleared so that the NG pass does not hide the
@@ -547,23 +547,23 @@ namespace NiconamaCommentViewer
                             }
                         }
                     }
-                    else if (liveComment.LiveCommentDataList[rowsIndex].IsNGUser && liveComment.LiveCommentDataList[rowsIndex].UserId.Equals(ids))  //NGコメントでも隠れている場合は、NGユーザーの印だけ外す
+                    else if (liveComment.LiveCommentDataList[rowsIndex].IsNGUser && liveComment.LiveCommentDataList[rowsIndex].UserId.Equals(userId))  //NGコメントでも隠れている場合は、NGユーザーの印だけ外す
                         liveComment.LiveCommentDataList[rowsIndex].IsNGUser = false;
                 }
                 for (roomIndex = 0; roomIndex < form_OtherRoomsList.Count; roomIndex++)  //開かれている部屋数分ループ
                 {
                     // Open room forms keep their own rows, so each room clears the NG state for
                     // this user itself.
-                    form_OtherRoomsList[roomIndex].DeleteNgUser(ref ids);  //NGユーザー削除
+                    form_OtherRoomsList[roomIndex].DeleteNgUser(ref userId);  //NGユーザー削除
                 }
                 int userIdNum;  //数値ユーザーID
                 // An ID that parses as an int is removed from the common NG data. Any other ID is
                 // treated as community NG data. For example, "12345" is common and "a1b2" is
                 // community.
-                if (int.TryParse(ids, out userIdNum))  //数値のユーザーIDの場合
-                    commonNGData.DeleteNGClient(ref ids, NGType.User);
+                if (int.TryParse(userId, out userIdNum))  //数値のユーザーIDの場合
+                    commonNGData.DeleteNGClient(ref userId, NGType.User);
                 else
-                    liveComment.CommunityNGData.DeleteNGClient(ref ids, NGType.User);
+                    liveComment.CommunityNGData.DeleteNGClient(ref userId, NGType.User);
                 // The row removed is the one at selectedIndex, which is the last one still
                 // selected. This keeps lower indexes valid for later passes.
                 dgv_NGUser.Rows.RemoveAt(dgv_NGUser.SelectedRows[selectedIndex].Index);  //選択行削除
