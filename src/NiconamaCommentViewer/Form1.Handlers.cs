@@ -43,7 +43,7 @@ namespace NiconamaCommentViewer
         private delegate void GetCommunityInfoDelegate(bool result, bool hasLevel);
         private delegate void GetHeartBeatDelegate(bool result, int oneSecCountBuff);
         private delegate void GetLiveInfoDelegate(bool result);
-        private delegate void GetUserNameDelegate(string userId, NicoExtractUserPage user, int countLimit);
+        private delegate void GetUserNameDelegate(string userId, NicoExtractUserPage user, int remainingCount);
         private delegate void InsertCommentDGVDelegate(List<LiveCommentData> commentDataList);
         #endregion
 
@@ -1636,12 +1636,12 @@ namespace NiconamaCommentViewer
             {
                 string userId = userNameConvList[0];
                 userNameConvList.RemoveAt(0);
-                int countLimit = userNameConvList.Count;
+                int remainingCount = userNameConvList.Count;
                 ThreadPool.QueueUserWorkItem(delegate
                 {
                     NicoExtractUserPage user = new NicoExtractUserPage(ref nicoCC, userId);
                     user.GetUserInfo();
-                    BeginInvoke(new GetUserNameDelegate(GetUserName), new object[] { userId, user, countLimit });
+                    BeginInvoke(new GetUserNameDelegate(GetUserName), new object[] { userId, user, remainingCount });
                 });
             }
         }
@@ -2104,12 +2104,12 @@ namespace NiconamaCommentViewer
         /// </summary>
         /// <param name="userId">ユーザーID</param>
         /// <param name="user">ユーザーページ</param>
-        /// <param name="countLimit">取得待ちの残り件数</param>
-        private void GetUserName(string userId, NicoExtractUserPage user, int countLimit)
+        /// <param name="remainingCount">取得待ちの残り件数</param>
+        private void GetUserName(string userId, NicoExtractUserPage user, int remainingCount)
         {
             if (!string.IsNullOrEmpty(user.Nickname))
                 RegisterUserName(userId, user.Nickname);
-            tsStatusLabel.Text = countLimit > 0 ? "ユーザー名を取得しています (残り " + countLimit + " 件)" : "ユーザー名の取得が終わりました";
+            tsStatusLabel.Text = remainingCount > 0 ? "ユーザー名を取得しています (残り " + remainingCount + " 件)" : "ユーザー名の取得が終わりました";
         }
 
 
