@@ -419,7 +419,6 @@ namespace NiconamaCommentViewer
         {
             Form_SelectUser form_SelectUser = null;  //クッキー取得ユーザー選択フォーム
             string nickname = null;  //視聴ユーザー名
-            form_SelectUser = null;
             nickname = string.Empty;
 
             // The current viewer is shown as "id : nickname" only when both are known. Otherwise
