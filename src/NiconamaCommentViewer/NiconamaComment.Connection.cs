@@ -85,7 +85,7 @@ namespace NiconamaCommentViewer
         /// 無駄な通信を行わないことでコメント取得にかかる時間を短くする。
         /// </summary>
         /// <returns></returns>
-        public bool GetComment(ref NiconamaComment e, RoomLabels s, bool t)
+        public bool GetComment(ref NiconamaComment source, RoomLabels roomLabel, bool fetchPastComments)
         {
             // AFirstNum is the number after "msg" in the source host's first label, for example
             // 102 from msg102.live.nicovideo.jp. Int32.Parse throws FormatException if that label
@@ -94,51 +94,51 @@ namespace NiconamaCommentViewer
             string tempString = null;
 
             //HeatBeat情報はすでに引用した値と同じ
-            HeartBeat_ = e.HeartBeat;
+            HeartBeat_ = source.HeartBeat;
             //LiveInfoも使いまわし
-            LiveInfo_ = e.LiveInfo;
+            LiveInfo_ = source.LiveInfo;
 
             //RoomLabelを代入
-            this.RoomLabel = s;
+            this.RoomLabel = roomLabel;
             //RoomLabelを更新
-            if (s == (RoomLabels)0)
+            if (roomLabel == RoomLabels.Arena)
             {
                 // Only labels 0 to 5 set a room name; any other value leaves the previous
                 // RoomLabel text in place.
                 PlayerStatus_.User.RoomLabel = "アリーナ";
             }
-            if (s == (RoomLabels)1)
+            if (roomLabel == RoomLabels.StandingA)
             {
                 PlayerStatus_.User.RoomLabel = "立ち見A列";
             }
-            if (s == (RoomLabels)2)
+            if (roomLabel == RoomLabels.StandingB)
             {
                 PlayerStatus_.User.RoomLabel = "立ち見B列";
             }
-            if (s == (RoomLabels)3)
+            if (roomLabel == RoomLabels.StandingC)
             {
                 PlayerStatus_.User.RoomLabel = "立ち見C列";
             }
-            if (s == (RoomLabels)4)
+            if (roomLabel == RoomLabels.StandingD)
             {
                 PlayerStatus_.User.RoomLabel = "立ち見D列";
             }
-            if (s == (RoomLabels)5)
+            if (roomLabel == RoomLabels.StandingE)
             {
                 PlayerStatus_.User.RoomLabel = "立ち見E列";
             }
 
             //プレミアム情報を更新
-            PlayerStatus_.User.IsPremium = e.PlayerStatus.User.IsPremium;
+            PlayerStatus_.User.IsPremium = source.PlayerStatus.User.IsPremium;
             //ユーザーIDを更新
-            PlayerStatus_.User.UserId = e.PlayerStatus.User.UserId;
+            PlayerStatus_.User.UserId = source.PlayerStatus.User.UserId;
 
             //放送情報をコピー
-            PlayerStatus_.Stream = e.PlayerStatus.Stream;
+            PlayerStatus_.Stream = source.PlayerStatus.Stream;
 
             /*MSの情報更新*********************/
             //MSのアドレス情報を切り分け
-            tempString = e.PlayerStatus.MS.Addr.Remove(e.PlayerStatus.MS.Addr.IndexOf('.'));
+            tempString = source.PlayerStatus.MS.Addr.Remove(source.PlayerStatus.MS.Addr.IndexOf('.'));
 
             //123.msgxxx.live.nicovideo.jpという部分を切り出し。
             tempString = tempString.Replace("msg", "");
@@ -146,10 +146,10 @@ namespace NiconamaCommentViewer
             //取得したMSのアドレスを数字に変換
             AFirstNum = System.Int32.Parse(tempString);
             //取得したMSのポート番号を数字に変換
-            APort = System.Int32.Parse(e.PlayerStatus.MS.Port);
+            APort = System.Int32.Parse(source.PlayerStatus.MS.Port);
 
             //Roomの差分情報を比較して代入
-            int RoomComparator = (int)e.RoomLabel * -1 + (int)s;
+            int RoomComparator = (int)source.RoomLabel * -1 + (int)roomLabel;
             //引用した部屋情報をもとに、このクラスの部屋情報を設定
             APort = APort + RoomComparator;
 
@@ -187,7 +187,7 @@ namespace NiconamaCommentViewer
             //MSのポート情報を更新
             PlayerStatus_.MS.Port = APort.ToString();
             //MSのスレッド情報を更新
-            tempString = (Int32.Parse(e.PlayerStatus.MS.Thread) + RoomComparator).ToString();
+            tempString = (Int32.Parse(source.PlayerStatus.MS.Thread) + RoomComparator).ToString();
             // The thread number moves by the same room offset as the port but is never wrapped.
             PlayerStatus_.MS.Thread = tempString;
 
@@ -201,7 +201,7 @@ namespace NiconamaCommentViewer
             }
 
             //コメントの引用ではなく、取得を行うかどうか
-            if (t == true)
+            if (fetchPastComments == true)
             {
                 //コメントを取得
                 return GetCommentData(ref this.PlayerStatus.MS.Addr, ref this.PlayerStatus.MS.Port, ref this.PlayerStatus.MS.Thread);
@@ -215,10 +215,10 @@ namespace NiconamaCommentViewer
         /// 無駄な通信を行わないことでコメント取得にかかる時間を短くする。
         /// </summary>
         /// <returns></returns>
-        public bool GetComment(ref NiconamaComment e, RoomLabels s)
+        public bool GetComment(ref NiconamaComment source, RoomLabels roomLabel)
         {
-            // This two-argument form always fetches comments (t is true).
-            return (GetComment(ref e, s, true));
+            // This two-argument form always fetches comments (fetchPastComments is true).
+            return (GetComment(ref source, roomLabel, true));
         }
 
         /// <summary>
