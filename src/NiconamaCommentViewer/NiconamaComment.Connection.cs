@@ -381,10 +381,10 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// 現在取得しているプレーヤーステータス情報、放送情報、MSのログのファイル名、コメントの数で設定情報を取るメソッド。
         /// </summary>
-        /// <param name="e">ログファイル名の指定 形式は　live**********.log</param>
-        public void WriteLogFile(ref string e)
+        /// <param name="path">ログファイル名の指定 形式は　live**********.log</param>
+        public void WriteLogFile(ref string path)
         {
-            WriteLogFile(ref e, false);
+            WriteLogFile(ref path, false);
         }
 
         /// <summary>
@@ -480,14 +480,14 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// 全部屋コメントの時に、部屋共通の情報を更新する
         /// </summary>
-        /// <param name="NCommnet"></param>
-        public void InitializeForAllRooms(ref NiconamaComment e)
+        /// <param name="source"></param>
+        public void InitializeForAllRooms(ref NiconamaComment source)
         {
             /*読み取り専用じゃないと循環参照になるプロパティは忘れずに更新しよう*/
             //LiveNum
-            CopyForAllRooms(ref e);
+            CopyForAllRooms(ref source);
             // The connected flag is taken from the source room after its state has been copied.
-            UpdateConnectingStatus(e.IsConnected);
+            UpdateConnectingStatus(source.IsConnected);
         }
 
         /// <summary>
@@ -541,10 +541,10 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// 現在の接続ステータスを設定する。
         /// </summary>
-        /// <param name="e"></param>
-        public void UpdateConnectingStatus(bool e)
+        /// <param name="isConnected"></param>
+        public void UpdateConnectingStatus(bool isConnected)
         {
-            this.IsConnected_ = e;
+            this.IsConnected_ = isConnected;
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace NiconamaCommentViewer
             }
         }
 
-        void ms()
+        void ReleaseManagedResources()
         {
             // This is Dispose's only path to Close, so disposing runs the same cleanup as closing.
             this.Close();
@@ -686,14 +686,14 @@ namespace NiconamaCommentViewer
             if (disposing)
             {
                 //マネージド リソースを解放する
-                ms();
+                ReleaseManagedResources();
             }
         }
 
         #region IDisposable メンバ
         public sealed override void Dispose()
         {
-            // Dispose(true) runs Close through ms.
+            // Dispose(true) runs Close through ReleaseManagedResources.
             Dispose(true);
             GC.SuppressFinalize(this);
         }
