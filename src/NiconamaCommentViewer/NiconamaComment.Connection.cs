@@ -347,22 +347,22 @@ namespace NiconamaCommentViewer
         /// 全部屋でコメントを取得する時にしか使われない。
         /// 一部屋からx分間の放送情報を引用してDataGridViewに追加する。
         /// </summary>
-        /// <param name="e">Commentの情報のリスト</param>
-        public void AddAllRoomComment(ref List<LiveCommentData> e)
+        /// <param name="commentDataList">Commentの情報のリスト</param>
+        public void AddAllRoomComment(ref List<LiveCommentData> commentDataList)
         {
             int AddRoomCount = 0;
             /*一部屋からx分間のコメントを順々に追加する*/
-            for (int i = 0; i < e.Count; i++)
+            for (int i = 0; i < commentDataList.Count; i++)
             {
                 //NiconamaComment_中のスレッドの番号 が取得したコメントのスレッドの番号と異なっていて
                 //かつイベント情報が入っているか
-                if (!this.PlayerStatus_.MS.Thread.Equals(e[i].Thread) && e[i].Premium > 1 && e[i].Premium < 8)
+                if (!this.PlayerStatus_.MS.Thread.Equals(commentDataList[i].Thread) && commentDataList[i].Premium > 1 && commentDataList[i].Premium < 8)
                 {
                     // Comments from other threads are dropped only when Premium is 2 to 7.
                     // Ordinary comments from any thread are added.
                     continue;
                 }
-                LiveCommentDataList_.Add(e[i]);
+                LiveCommentDataList_.Add(commentDataList[i]);
                 AddRoomCount++;
             }
 
