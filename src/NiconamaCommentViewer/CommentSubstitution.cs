@@ -251,13 +251,13 @@ namespace NiconamaCommentViewer
             string path = AppSettingDir.SettingDirPath + cs.SubstitutionListFileName;
             if (!File.Exists(path))
                 return cs;
-            foreach (XElement e in XDocument.Load(path).Root.Elements("SubstitutionClient"))
+            foreach (XElement element in XDocument.Load(path).Root.Elements("SubstitutionClient"))
             {
                 SubstitutionClient sc = new SubstitutionClient();
-                sc.OldValue = (string)e.Attribute("OldValue");
-                sc.NewValue = (string)e.Attribute("NewValue");
-                sc.IsRegex = (bool)e.Attribute("IsRegex");
-                sc.Status = (bool)e.Attribute("Status");
+                sc.OldValue = (string)element.Attribute("OldValue");
+                sc.NewValue = (string)element.Attribute("NewValue");
+                sc.IsRegex = (bool)element.Attribute("IsRegex");
+                sc.Status = (bool)element.Attribute("Status");
                 cs.SubstitutionClientList.Add(sc);
             }
             return cs;

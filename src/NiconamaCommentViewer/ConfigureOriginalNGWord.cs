@@ -201,13 +201,13 @@ namespace NiconamaCommentViewer
             string path = AppSettingDir.SettingDirPath + NGListFileName_;
             if (!File.Exists(path))
                 return;
-            foreach (XElement e in XDocument.Load(path).Root.Elements("NGClient"))
+            foreach (XElement element in XDocument.Load(path).Root.Elements("NGClient"))
             {
                 NGClient client = new NGClient();
-                client.Type = (NGType)Enum.Parse(typeof(NGType), (string)e.Attribute("Type"));
-                client.Source = (string)e.Attribute("Source");
-                client.RegisterTime = (string)e.Attribute("RegisterTime");
-                client.IsRegex = (bool)e.Attribute("IsRegex");
+                client.Type = (NGType)Enum.Parse(typeof(NGType), (string)element.Attribute("Type"));
+                client.Source = (string)element.Attribute("Source");
+                client.RegisterTime = (string)element.Attribute("RegisterTime");
+                client.IsRegex = (bool)element.Attribute("IsRegex");
                 NGClientList_.Add(client);
                 if (client.Type == NGType.User)
                     NGUserNum_++;
