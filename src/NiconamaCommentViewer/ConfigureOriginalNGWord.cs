@@ -91,13 +91,13 @@ namespace NiconamaCommentViewer
         /// Appends the other list's entries to this one without removing duplicates, and shares the
         /// same NGClient instances, so an edit through either object is seen by both.
         /// </summary>
-        public void Copy(ConfigureOriginalNGWord obj)
+        public void Copy(ConfigureOriginalNGWord source)
         {
-            NGWordNum_ = obj.NGWordNum;
-            NGUserNum_ = obj.NGUserNum;
-            for (int i = 0; i < obj.NGClientList.Count; i++)
+            NGWordNum_ = source.NGWordNum;
+            NGUserNum_ = source.NGUserNum;
+            for (int i = 0; i < source.NGClientList.Count; i++)
             {
-                NGClientList_.Add(obj.NGClientList[i]);
+                NGClientList_.Add(source.NGClientList[i]);
             }
         }
 
