@@ -124,9 +124,9 @@ namespace NiconamaCommentViewer
         {
             UserDataList_ = new List<UserData>();
 
-            for (int list = 0; list < userSettingBuff.UserDataList.Count; list++)
+            for (int i = 0; i < userSettingBuff.UserDataList.Count; i++)
             {
-                UserDataList_.Add(new UserData(userSettingBuff.UserDataList[list]));
+                UserDataList_.Add(new UserData(userSettingBuff.UserDataList[i]));
             }
 
             CurrentOrder_ = SortOrder.None;
@@ -176,9 +176,9 @@ namespace NiconamaCommentViewer
 
             pUDList = new List<UserSettingInPlugin.UserData>();
 
-            for (int list = 0; list < UserDataList_.Count; list++)
+            for (int i = 0; i < UserDataList_.Count; i++)
             {
-                UserData ud = UserDataList_[list];
+                UserData ud = UserDataList_[i];
                 pUDList.Add(UserData.CopyForPlugin(ref ud));
             }
 
@@ -282,16 +282,16 @@ namespace NiconamaCommentViewer
             string path = AppSettingDir.SettingDirPath + us.UserSettingFileName;
             if (!File.Exists(path))
                 return us;
-            foreach (XElement e in XDocument.Load(path).Root.Elements("UserData"))
+            foreach (XElement element in XDocument.Load(path).Root.Elements("UserData"))
             {
                 UserData ud = new UserData();
-                ud.UserId = (string)e.Attribute("UserId");
-                ud.NickName = (string)e.Attribute("NickName");
-                string color = (string)e.Attribute("BGColor");
+                ud.UserId = (string)element.Attribute("UserId");
+                ud.NickName = (string)element.Attribute("NickName");
+                string color = (string)element.Attribute("BGColor");
                 ud.BGColor = color == string.Empty ? Color.Empty : Color.FromArgb(int.Parse(color));
-                ud.CommunityNum = (string)e.Attribute("CommunityNum");
-                ud.RegisterTime = (string)e.Attribute("RegisterTime");
-                ud.IsReadOut = (bool)e.Attribute("IsReadOut");
+                ud.CommunityNum = (string)element.Attribute("CommunityNum");
+                ud.RegisterTime = (string)element.Attribute("RegisterTime");
+                ud.IsReadOut = (bool)element.Attribute("IsReadOut");
                 us.UserDataList.Add(ud);
             }
             return us;
@@ -330,7 +330,7 @@ namespace NiconamaCommentViewer
 
             // Seeds of tick, +11 and +18 give separate streams for H, S and V. The same tick and
             // colorNum give the same colour.
-            rndH = new Random((int)tickCount);
+            rndH = new Random(tickCount);
             rndS = null;
             rndV = null;
 
@@ -342,7 +342,7 @@ namespace NiconamaCommentViewer
             }
 
             //S
-            rndS = new Random((int)tickCount + 11);
+            rndS = new Random(tickCount + 11);
             // Lands in [0.2, 0.8]: 0.1 becomes 0.3 and 0.9 becomes 0.7.
             saturation = (float)rndS.NextDouble();
             if (saturation < (float)0.2)
@@ -399,7 +399,7 @@ namespace NiconamaCommentViewer
 
             tickCount = Environment.TickCount;
 
-            rndH = new Random((int)tickCount);
+            rndH = new Random(tickCount);
             rndS = null;
             rndV = null;
 
@@ -411,7 +411,7 @@ namespace NiconamaCommentViewer
             }
 
             //S
-            rndS = new Random((int)tickCount + 11);
+            rndS = new Random(tickCount + 11);
             saturation = (float)rndS.NextDouble();
             if (saturation < (float)0.2)
             {
@@ -423,7 +423,7 @@ namespace NiconamaCommentViewer
             }
 
             //V
-            rndV = new Random((int)tickCount + 18);
+            rndV = new Random(tickCount + 18);
             value = (float)rndV.NextDouble();
             // value always ends at 0.5 or more. Values lifted here are not rechecked against 0.95.
             if (value < 0.5)
