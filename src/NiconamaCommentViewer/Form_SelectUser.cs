@@ -358,27 +358,27 @@ namespace NiconamaCommentViewer
         /// <param name="e">イベント情報</param>
         private void button_CookieFilePath_Click(object sender, EventArgs e)
         {
-            TextBox path = null;  //選んだファイルを入れる欄
+            TextBox pathTextBox = null;  //選んだファイルを入れる欄
 
             if (sender == button_FirefoxCookieFilePath)
             {
-                path = textBox_FirefoxCookieFilePath;
+                pathTextBox = textBox_FirefoxCookieFilePath;
                 openFileDialog_CookieFile.Title = "Firefoxのクッキーファイルの場所";
             }
             else if (sender == button_ChromeCookieFilePath)
             {
-                path = textBox_ChromeCookieFilePath;
+                pathTextBox = textBox_ChromeCookieFilePath;
                 openFileDialog_CookieFile.Title = "Chromeのクッキーファイルの場所";
             }
             else
             {
-                path = textBox_OperaCookieFilePath;
+                pathTextBox = textBox_OperaCookieFilePath;
                 openFileDialog_CookieFile.Title = "Operaのクッキーファイルの場所";
             }
 
-            openFileDialog_CookieFile.FileName = path.Text;
+            openFileDialog_CookieFile.FileName = pathTextBox.Text;
             if (openFileDialog_CookieFile.ShowDialog(this) == DialogResult.OK)
-                path.Text = openFileDialog_CookieFile.FileName;
+                pathTextBox.Text = openFileDialog_CookieFile.FileName;
         }
         #endregion
 
@@ -392,7 +392,7 @@ namespace NiconamaCommentViewer
         {
             List<Cookie> cookies = null;  //取得したクッキー
             NicoCookies.CookieType source = NicoCookies.CookieType.Login;  //クッキー取得先
-            TextBox path = null;  //クッキーファイルの場所
+            TextBox pathTextBox = null;  //クッキーファイルの場所
 
             if (rb_Login.Checked)
             {
@@ -408,25 +408,25 @@ namespace NiconamaCommentViewer
                 if (rb_Firefox.Checked)
                 {
                     source = NicoCookies.CookieType.Firefox;
-                    path = textBox_FirefoxCookieFilePath;
+                    pathTextBox = textBox_FirefoxCookieFilePath;
                 }
                 else if (rb_Chrome.Checked)
                 {
                     source = NicoCookies.CookieType.Chrome;
-                    path = textBox_ChromeCookieFilePath;
+                    pathTextBox = textBox_ChromeCookieFilePath;
                 }
                 else
                 {
                     source = NicoCookies.CookieType.Opera;
-                    path = textBox_OperaCookieFilePath;
+                    pathTextBox = textBox_OperaCookieFilePath;
                 }
 
-                if (!File.Exists(path.Text))
+                if (!File.Exists(pathTextBox.Text))
                 {
                     MessageBox.Show("指定されたクッキーファイルは存在しません。", "クッキーファイル指定エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                cookies = NicoCookies.ReadCookieFile(path.Text);
+                cookies = NicoCookies.ReadCookieFile(pathTextBox.Text);
                 if (cookies.Count == 0)
                 {
                     MessageBox.Show("クッキーを取得できませんでした。\n\nクッキーファイルにニコニコ動画のクッキーがあるか確認してください。", "クッキー取得エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -444,11 +444,11 @@ namespace NiconamaCommentViewer
                 loginUser.Password = textBox_Password.Text;
             }
             else if (source == NicoCookies.CookieType.Firefox)
-                loginUser.FirefoxCookieFilePath = path.Text;
+                loginUser.FirefoxCookieFilePath = pathTextBox.Text;
             else if (source == NicoCookies.CookieType.Chrome)
-                loginUser.ChromeCookieFilePath = path.Text;
+                loginUser.ChromeCookieFilePath = pathTextBox.Text;
             else
-                loginUser.OperaCookieFilePath = path.Text;
+                loginUser.OperaCookieFilePath = pathTextBox.Text;
 
             this.DialogResult = DialogResult.OK;
             this.Close();
