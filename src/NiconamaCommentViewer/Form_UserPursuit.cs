@@ -496,12 +496,12 @@ namespace NiconamaCommentViewer {
                 userData = userSetting.UserDataList[usIndex];
             }
 
-            var f_edm = new Form_UserSetting(settingStatus, ref userData, liveComment.LiveInfo.CommunityInfo.Type,
-                                             ref communityNum,
-                                             ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
+            var form_UserSetting = new Form_UserSetting(settingStatus, ref userData, liveComment.LiveInfo.CommunityInfo.Type,
+                                                        ref communityNum,
+                                                        ref usRandomBgButtonImage, ref usDefaultBgButtonImage);
 
-            DialogResult result = f_edm.ShowDialog(this);
-            f_edm.Dispose();
+            DialogResult result = form_UserSetting.ShowDialog(this);
+            form_UserSetting.Dispose();
             if (result == DialogResult.OK) {
                 if (userData.BGColor != Color.Empty) {
                     label_BGColor.Text = string.Empty;
@@ -936,13 +936,13 @@ namespace NiconamaCommentViewer {
                     if (e.ColumnIndex == 2 && commentDataList[e.RowIndex].IsBSP) {
                         // The third space-separated word is the same word AddDGV strips after
                         // "/press show". It selects the palette entry for the frame and the fill.
-                        var strArray = commentDataList[e.RowIndex].Comment.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        var words = commentDataList[e.RowIndex].Comment.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         // This stays 0 when no palette entry matches, so an unknown word gets the
                         // first entry's colours.
                         int bspIdIndex = 0;
 
                         for (int i = 0; i < CommentCommand.BSPColor.Length; i++) {
-                            if (strArray[2].Equals(CommentCommand.BSPColor[i])) {
+                            if (words[2].Equals(CommentCommand.BSPColor[i])) {
                                 bspIdIndex = i;
                             } else {
                                 continue;
@@ -1021,11 +1021,11 @@ namespace NiconamaCommentViewer {
                         if (commentDataList[e.RowIndex].Mail != null &&
                             (commentDataList[e.RowIndex].Mail.Contains("docomo") ||
                              commentDataList[e.RowIndex].Mail.Contains("softbank"))) {
-                            var kaiPatterRect = new Rectangle(60, 0, 15, 15);
+                            var mobileRect = new Rectangle(60, 0, 15, 15);
                             e.Graphics.DrawImage(userInfoImage,
                                                  e.CellBounds.X + 17,
                                                  e.CellBounds.Y + 2,
-                                                 kaiPatterRect, GraphicsUnit.Pixel);
+                                                 mobileRect, GraphicsUnit.Pixel);
                         }
                         //企業アカウント(企生ID/ブロマガID)
                         else if (commentDataList[e.RowIndex].Premium == 8 ||
@@ -1039,19 +1039,19 @@ namespace NiconamaCommentViewer {
                                 if (commentDataList[e.RowIndex].Premium == 8 ||
                                     commentDataList[e.RowIndex].Premium == 9) {
                                     //企業生放送-企生ID
-                                    var kaiRect = new Rectangle(75, 15, 15, 15);
+                                    var companyRect = new Rectangle(75, 15, 15, 15);
                                     e.Graphics.DrawImage(userInfoImage,
                                                          e.CellBounds.X + 17,
                                                          e.CellBounds.Y + 2,
-                                                         kaiRect, GraphicsUnit.Pixel);
+                                                         companyRect, GraphicsUnit.Pixel);
                                 }
                             } else {
                                 //一般配信-企業ID
-                                var kaiRect = new Rectangle(75, 0, 15, 15);
+                                var companyRect = new Rectangle(75, 0, 15, 15);
                                 e.Graphics.DrawImage(userInfoImage,
                                                      e.CellBounds.X + 17,
                                                      e.CellBounds.Y + 2,
-                                                     kaiRect, GraphicsUnit.Pixel);
+                                                     companyRect, GraphicsUnit.Pixel);
                             }
                         }
 
