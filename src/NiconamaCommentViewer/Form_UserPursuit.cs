@@ -608,8 +608,7 @@ namespace NiconamaCommentViewer {
 
             Color fcolor = Color.FromArgb(appSetting.DGVColor.NormalForeColor);
             dataGridView1.DefaultCellStyle.ForeColor = fcolor;
-            Color fscolor = dataGridView1.DefaultCellStyle.ForeColor;
-            dataGridView1.DefaultCellStyle.SelectionForeColor = fscolor;
+            dataGridView1.DefaultCellStyle.SelectionForeColor = dataGridView1.DefaultCellStyle.ForeColor;
 
             //運営コメントにのみ適用
             if ((commentDataList != null) && commentDataList.Count > 0 && commentDataList[0].Premium > 1 &&
@@ -620,8 +619,7 @@ namespace NiconamaCommentViewer {
                 Color myRowCellColor = Color.FromArgb(appSetting.DGVColor.OwnerCommentColor);
 
                 dataGridView1.DefaultCellStyle.ForeColor = myRowCellColor;
-                Color mycrcolor = dataGridView1.DefaultCellStyle.ForeColor;
-                dataGridView1.DefaultCellStyle.SelectionForeColor = mycrcolor;
+                dataGridView1.DefaultCellStyle.SelectionForeColor = dataGridView1.DefaultCellStyle.ForeColor;
             }
 
             //再描画
@@ -875,15 +873,13 @@ namespace NiconamaCommentViewer {
                         var bspColor = Color.FromArgb(0, 0, 102);
                         e.CellStyle.ForeColor = bspColor;
 
-                        Color bspScolor = e.CellStyle.ForeColor;
-                        e.CellStyle.SelectionForeColor = bspScolor;
+                        e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
                     } else {
                         var myRowCellColor
                             = Color.FromArgb(appSetting.DGVColor.OwnerCommentColor);
                         e.CellStyle.ForeColor = myRowCellColor;
 
-                        Color mycrcolor = e.CellStyle.ForeColor;
-                        e.CellStyle.SelectionForeColor = mycrcolor;
+                        e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
                     }
                 }
             } else {
@@ -894,8 +890,7 @@ namespace NiconamaCommentViewer {
                              = Color.FromArgb(appSetting.DGVColor.ForeignCommentColor);
                         e.CellStyle.ForeColor = ForeignRowCellColor;
 
-                        Color frcolor = e.CellStyle.ForeColor;
-                        e.CellStyle.SelectionForeColor = frcolor;
+                        e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
                     }
                 }
             }
