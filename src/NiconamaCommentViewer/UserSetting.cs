@@ -318,8 +318,8 @@ namespace NiconamaCommentViewer
         {
             Random rndH, rndS, rndV;
             Color result;
-            Color bufC = Color.FromArgb(colorNum);
-            float[] bufHSV = GetHSV(bufC);
+            Color baseColor = Color.FromArgb(colorNum);
+            float[] baseHSV = GetHSV(baseColor);
             int tickCount;
             float hue, saturation, value;
             hue = 0;
@@ -359,7 +359,7 @@ namespace NiconamaCommentViewer
             value = (float)rndV.NextDouble();
             // With a dark base, 0.05 goes to 0.55 and then 0.80. With a bright base, 0.6 goes to
             // 0.1 and then 0.3 below. A base of exactly 0.5 shifts nothing.
-            if (bufHSV[2] < 0.5 && value < 0.5)
+            if (baseHSV[2] < 0.5 && value < 0.5)
             {
                 value += (float)0.5;
 
@@ -368,7 +368,7 @@ namespace NiconamaCommentViewer
                     value += (float)0.25;
                 }
             }
-            else if (bufHSV[2] > 0.5 && value > 0.5)
+            else if (baseHSV[2] > 0.5 && value > 0.5)
             {
                 value -= (float)0.5;
             }
