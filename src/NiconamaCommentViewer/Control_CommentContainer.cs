@@ -378,19 +378,19 @@ namespace NiconamaCommentViewer
 		/// The handler is copied into a local first, so that a handler removed between the null
 		/// check and the call cannot cause a null invocation.
 		/// </summary>
-		protected void raise_MessageShowing(object value0, Control_CommentDGV.MessageShowingEventArgs value1)
+		protected void RaiseMessageShowing(object sender, Control_CommentDGV.MessageShowingEventArgs e)
 		{
 			Control_CommentContainer.MessageShowingEventHandler handler;
-			handler = ((Control_CommentContainer.MessageShowingEventHandler)(this.messageShowingHandler));
-			if ((handler != null))
+			handler = this.messageShowingHandler;
+			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 
 		}
 		protected void OnMessageShowing(Control_CommentDGV.MessageShowingEventArgs e)
 		{
-			raise_MessageShowing(this, e);
+			RaiseMessageShowing(this, e);
 		}
 
 		private void commentDGV_MessageShowingEvent(object sender, Control_CommentDGV.MessageShowingEventArgs e)
