@@ -476,8 +476,7 @@ namespace NiconamaCommentViewer
 
 		public Button GetActiveButton()
 		{
-			Button activeObj = button_SendComment;
-			return activeObj;
+			return button_SendComment;
 		}
 
 		/// <summary>
