@@ -412,8 +412,8 @@ namespace NiconamaCommentViewer
         {
             for (int i = 0; i < commentDGV.DGV.Rows.Count; i++)
             {
-                if ((isRegex && Regex.IsMatch(((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment, word)) ||
-                    (!isRegex && ((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment.Contains(word)))
+                if ((isRegex && Regex.IsMatch(liveComment.LiveCommentDataList[i].Comment, word)) ||
+                    (!isRegex && liveComment.LiveCommentDataList[i].Comment.Contains(word)))
                 {
                     commentDGV.DGV.Rows[i].Visible = false;
                     liveComment.LiveCommentDataList[i].IsNGComment = true;
@@ -447,7 +447,7 @@ namespace NiconamaCommentViewer
                     // Both matches check the raw comment, as the NG check that hid it did, not the
                     // displayed text, which may differ after substitution.
                     if ((!isRegex && liveComment.LiveCommentDataList[i].Comment.Contains(word)) ||
-                        (isRegex && Regex.IsMatch(((NicoMessageServerConnecter)liveComment).LiveCommentDataList[i].Comment, word)))
+                        (isRegex && Regex.IsMatch(liveComment.LiveCommentDataList[i].Comment, word)))
                     {
                         commentDGV.DGV.Rows[i].Visible = true;
                         liveComment.LiveCommentDataList[i].IsNGComment = false;
