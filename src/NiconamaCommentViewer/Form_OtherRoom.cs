@@ -374,8 +374,8 @@ namespace NiconamaCommentViewer
         public void ShowActiveCount()
         {
             // Counts active users over the configured interval in minutes.
-            int ac = liveComment.GetActiveCount(appSetting.ActiveCountInterval);
-            this.label_ActiveCount.Text = ac.ToString();
+            int activeCount = liveComment.GetActiveCount(appSetting.ActiveCountInterval);
+            this.label_ActiveCount.Text = activeCount.ToString();
         }
 
         public void ApplyEditingUserSetting(ref UserSetting.UserData userData, int usIndex)
