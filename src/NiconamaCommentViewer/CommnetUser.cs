@@ -37,9 +37,9 @@ namespace NiconamaCommentViewer
 
         /// <summary>
         /// Linear search by exact, case-sensitive user ID; returns -1 when no entry matches. A null
-        /// User throws.
+        /// userId throws.
         /// </summary>
-        public int IndexOfUserID(ref string User)
+        public int IndexOfUserID(ref string userId)
         {
             int i;
             int targetIndex = -1;
@@ -48,7 +48,7 @@ namespace NiconamaCommentViewer
             for (i = 0; i < CommnetUserDataList_.Count; i++)
             {
                 //IDがあった場合
-                if (User.Equals(CommnetUserDataList_[i].CommentData.UserId))
+                if (userId.Equals(CommnetUserDataList_[i].CommentData.UserId))
                 {
                     targetIndex = i;
                     break;
@@ -61,12 +61,11 @@ namespace NiconamaCommentViewer
         /// Returns the index of the user's entry, appending a new one at the end when the user ID
         /// is not yet known.
         /// </summary>
-        public int UpdateUserList(ref LiveCommentData CommentData, int _CommentIndex, int USNameIndex)
+        public int UpdateUserList(ref LiveCommentData CommentData, int commentIndex, int usIndex)
         {
             //該当するのが見つからなければ-1
             //すでに登録がある場合は、その登録番号を返す
             int targetIndex = IndexOfUserID(ref CommentData.UserId);
-            CommnetUserData AddCommentUserData = null;
 
 
 
@@ -78,8 +77,7 @@ namespace NiconamaCommentViewer
 
                 targetIndex = CommnetUserDataList_.Count;
 
-                AddCommentUserData = new CommnetUserData(ref CommentData,_CommentIndex,USNameIndex);
-                CommnetUserDataList_.Add(AddCommentUserData);
+                CommnetUserDataList_.Add(new CommnetUserData(ref CommentData,commentIndex,usIndex));
 
             }
             else
@@ -92,14 +90,14 @@ namespace NiconamaCommentViewer
                     //新しい日時だったら更新
                     CommnetUserDataList_[targetIndex].CommentData = CommentData;
                     
-                    CommnetUserDataList_[targetIndex].IndexOfUS = USNameIndex;
+                    CommnetUserDataList_[targetIndex].IndexOfUS = usIndex;
                 }
                 // Keeps the smallest comment index as the first comment and moves the previous
                 // first into IndexOfOldFirstComment.
-                if (_CommentIndex < CommnetUserDataList_[targetIndex].IndexOfFirstComment)
+                if (commentIndex < CommnetUserDataList_[targetIndex].IndexOfFirstComment)
                 {
                     CommnetUserDataList_[targetIndex].IndexOfOldFirstComment = CommnetUserDataList_[targetIndex].IndexOfFirstComment;
-                    CommnetUserDataList_[targetIndex].IndexOfFirstComment = _CommentIndex;
+                    CommnetUserDataList_[targetIndex].IndexOfFirstComment = commentIndex;
                 }
             }
             return targetIndex;
@@ -108,13 +106,13 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// インデックスをずらす(新コメントが来るとリストを下に伸ばすため）
         /// </summary>
-        /// <param name="_DelNum"></param>
-        public void UpdateIndexOfFirstComment(int _DelNum)
+        /// <param name="offset"></param>
+        public void UpdateIndexOfFirstComment(int offset)
         {
             for (int i = 0; i < CommnetUserDataList_.Count; i++)
             {
-                CommnetUserDataList_[i].IndexOfFirstComment += _DelNum;
-                CommnetUserDataList_[i].IndexOfOldFirstComment += _DelNum;
+                CommnetUserDataList_[i].IndexOfFirstComment += offset;
+                CommnetUserDataList_[i].IndexOfOldFirstComment += offset;
 
             }
         }
