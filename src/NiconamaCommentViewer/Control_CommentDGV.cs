@@ -464,8 +464,8 @@ namespace NiconamaCommentViewer
                 userId = appSetting.MyComment.NickName;
 
             // 名前のない生IDは、このグリッドで初めての発言のときに名前の自動取得に回す
-            int num;
-            if (appSetting.UserNameAutoReg && !isSystem && !hasName && int.TryParse(id, out num) && liveComment.CommnetUseres.IndexOfUserID(ref id) < 0)
+            int numericId;
+            if (appSetting.UserNameAutoReg && !isSystem && !hasName && int.TryParse(id, out numericId) && liveComment.CommnetUseres.IndexOfUserID(ref id) < 0)
             {
                 UserNameConvListAddingEventHandler handler = UserNameConvListAdding;
                 if (handler != null)
@@ -875,8 +875,8 @@ namespace NiconamaCommentViewer
                 menuRowIndex = hitTest.RowIndex;
                 DGV.ClearSelection();
                 DGV.Rows[hitTest.RowIndex].Selected = true;
-                int num;
-                tsmi_GetUserName.Enabled = int.TryParse(GetMenuComment().UserId, out num);
+                int numericId;
+                tsmi_GetUserName.Enabled = int.TryParse(GetMenuComment().UserId, out numericId);
                 cms_CommentRow.Show(Cursor.Position);
             }
             else if (hitTest.Type == DataGridViewHitTestType.ColumnHeader)
