@@ -29,7 +29,7 @@ namespace NiconamaCommentViewer
 
         NiconamaComment liveComment;
 
-        NiconamaComment liveCommentComp;
+        NiconamaComment mainLiveComment;
 
         public RoomLabels roomLabel;
 
@@ -75,7 +75,7 @@ namespace NiconamaCommentViewer
 
             roomLabel = room;
             // The main connection is kept because GetComment takes it to join this room.
-            this.liveCommentComp = lcBuff;
+            this.mainLiveComment = lcBuff;
 
             // The grid gets no list of pursuit user connections.
             List<NiconamaComment> pursuitUserNicoCommentListBuff = null;
@@ -315,7 +315,7 @@ namespace NiconamaCommentViewer
         private void Form_OtherRoom_Shown(object sender, EventArgs e)
         {
             // ■コメント取得を開始状態にする
-            if (liveComment.GetComment(ref liveCommentComp, roomLabel) == false)
+            if (liveComment.GetComment(ref mainLiveComment, roomLabel) == false)
             {
                 // On failure it returns before the title, room label and grid are set, so the
                 // window stays empty.
@@ -324,7 +324,7 @@ namespace NiconamaCommentViewer
             }
 
             // ■情報,座席列表示
-            Text = liveCommentComp.LiveInfo.Title + " - " + liveComment.PlayerStatus.User.RoomLabel;
+            Text = mainLiveComment.LiveInfo.Title + " - " + liveComment.PlayerStatus.User.RoomLabel;
             label_Title.Text = liveComment.LiveInfo.Title;
             label_SeatingList.Text = liveComment.PlayerStatus.User.RoomLabel;
 
