@@ -187,7 +187,7 @@ namespace NiconamaCommentViewer
             DGV.ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable;
             DGV.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             DGV.RowTemplate.Height = 21;
-            DGV.DefaultCellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
+            DGV.DefaultCellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)128);
             DGV.DefaultCellStyle.SelectionBackColor = Color.FromArgb(204, 232, 255);
             DGV.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
             DGV.DefaultCellStyle.WrapMode = DataGridViewTriState.False;
