@@ -364,8 +364,7 @@ namespace NiconamaCommentViewer
 
             // The count label is placed 6 px right of the caption, whose width changes with the
             // number of digits in the interval.
-            Point p = new Point(this.label_ActiveCountLabel.Left + this.label_ActiveCountLabel.Width + 6, this.label_ActiveCount.Top);
-            this.label_ActiveCount.Location = p;
+            this.label_ActiveCount.Location = new Point(this.label_ActiveCountLabel.Left + this.label_ActiveCountLabel.Width + 6, this.label_ActiveCount.Top);
         }
 
         /// <summary>
