@@ -311,14 +311,14 @@ namespace NiconamaCommentViewer
             /// <summary>
             /// The copy is field by field, and the new object shares the same strings.
             /// </summary>
-            public static Plugin.ConfigureOriginalNGWordInPlugin.NGClient CopyForPlugin(ref ConfigureOriginalNGWord.NGClient uc)
+            public static Plugin.ConfigureOriginalNGWordInPlugin.NGClient CopyForPlugin(ref ConfigureOriginalNGWord.NGClient source)
             {
                 Plugin.ConfigureOriginalNGWordInPlugin.NGClient Dest = null;
                 Dest = new Plugin.ConfigureOriginalNGWordInPlugin.NGClient();
-                Dest.Type = uc.Type;
-                Dest.Source = uc.Source;
-                Dest.RegisterTime = uc.RegisterTime;
-                Dest.IsRegex = uc.IsRegex;
+                Dest.Type = source.Type;
+                Dest.Source = source.Source;
+                Dest.RegisterTime = source.RegisterTime;
+                Dest.IsRegex = source.IsRegex;
                 return Dest;
             }
 

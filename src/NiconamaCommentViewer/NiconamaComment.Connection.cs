@@ -350,7 +350,7 @@ namespace NiconamaCommentViewer
         /// <param name="commentDataList">Commentの情報のリスト</param>
         public void AddAllRoomComment(ref List<LiveCommentData> commentDataList)
         {
-            int AddRoomCount = 0;
+            int addedCount = 0;
             /*一部屋からx分間のコメントを順々に追加する*/
             for (int i = 0; i < commentDataList.Count; i++)
             {
@@ -363,11 +363,11 @@ namespace NiconamaCommentViewer
                     continue;
                 }
                 LiveCommentDataList_.Add(commentDataList[i]);
-                AddRoomCount++;
+                addedCount++;
             }
 
             // No event is raised when nothing was added.
-            if (AddRoomCount == 0)
+            if (addedCount == 0)
             {
                 return;
             }
@@ -493,49 +493,49 @@ namespace NiconamaCommentViewer
         /// <summary>
         /// 全部屋同時接続時に共通の情報を更新する。
         /// </summary>
-        /// <param name="e"></param>
-        public void CopyForAllRooms(ref NiconamaComment e)
+        /// <param name="source"></param>
+        public void CopyForAllRooms(ref NiconamaComment source)
         {
             //放送ナンバー
-            LiveNum_ = e.LiveNum;
+            LiveNum_ = source.LiveNum;
             //一部屋からの切り出し「ではなくコピー」してから配列に突っ込みましょ
-            BasicElapsedTime_ = e.BasicElapsedTime;
-            ElapsedTime_ = e.ElapsedTime;
-            RoomLabel = e.RoomLabel;
-            IsPresenter = e.IsPresenter;
-            CommentInfo_ = e.CommentInfo;
+            BasicElapsedTime_ = source.BasicElapsedTime;
+            ElapsedTime_ = source.ElapsedTime;
+            RoomLabel = source.RoomLabel;
+            IsPresenter = source.IsPresenter;
+            CommentInfo_ = source.CommentInfo;
             //コメメント用の共通の情報もコピー
-            WrittenComment_ = e.WrittenComment;
+            WrittenComment_ = source.WrittenComment;
             //プレイヤステータス
-            PlayerStatus_ = e.PlayerStatus;
+            PlayerStatus_ = source.PlayerStatus;
             //公開ステータス
-            PublishStatus_ = e.PublishStatus;
+            PublishStatus_ = source.PublishStatus;
             //放送情報
-            LiveInfo_ = e.LiveInfo;
+            LiveInfo_ = source.LiveInfo;
             //Heartbeat
-            HeartBeat_ = e.HeartBeat;
+            HeartBeat_ = source.HeartBeat;
 
             /*共通NG*/
             //これは参照渡しだから弄ると読み込み順序が変わっちゃうから忘れないように…
-            if (e.CommunityNGData != null)
+            if (source.CommunityNGData != null)
             {
                 // This room gets its own NG object, filled by Copy, instead of sharing the
                 // source's instance. Each room's Close then writes from its own object.
-                CommunityNGData_ = new ConfigureOriginalNGWord(e.CommunityNGData.NGListFileName, e.CommunityNGData.NGUserNum, e.CommunityNGData.NGWordNum);
-                CommunityNGData_.Copy(e.CommunityNGData);
+                CommunityNGData_ = new ConfigureOriginalNGWord(source.CommunityNGData.NGListFileName, source.CommunityNGData.NGUserNum, source.CommunityNGData.NGWordNum);
+                CommunityNGData_.Copy(source.CommunityNGData);
             }
             else
             {
                 //とりあえず応急処置ー
-                CommunityNGData_ = e.CommunityNGData;
+                CommunityNGData_ = source.CommunityNGData;
             }
 
             //最大聴講可能数
-            WatchingMembersMaxNum_ = e.WatchingMembersMaxNum;
+            WatchingMembersMaxNum_ = source.WatchingMembersMaxNum;
             //コメントの読み上げの位置
-            ReadingOutStartIndex_ = e.ReadingOutStartIndex;
+            ReadingOutStartIndex_ = source.ReadingOutStartIndex;
             //コメントリピートカウンタ
-            SentCommentRepeatCount_ = e.SentCommentRepeatCount;
+            SentCommentRepeatCount_ = source.SentCommentRepeatCount;
         }
 
         /// <summary>
